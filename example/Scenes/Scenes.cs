@@ -1,0 +1,17 @@
+// The scenes the example builds, by name; the first one is where the game starts.
+using System;
+
+public static partial class Scenes
+{
+	public static readonly string[] Names = { "loading", "main_home", "levelScreen_fifth", "store_fifth", "gamePlay_fifth", "otherKitchen" };
+
+	public static void Build(string name)
+	{
+		switch (name)
+		{
+			case "loading": Loading(); break;
+			case "main_home": MainHome(); break;
+			default: throw new ArgumentException("no scene " + name);
+		}
+	}
+}
