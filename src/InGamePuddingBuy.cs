@@ -70,9 +70,8 @@ public class InGamePuddingBuy : MonoBehaviour {
 	/// Hides every item's hint at once, so one coroutine serves all five buy buttons.
 	/// </summary>
 	IEnumerator false_coinlblAnim(){
-		// WaitForSeconds uses scaled time; while the shop has timeScale at 0 this wait does not
-		// end until time resumes.
-		yield return new WaitForSeconds(0.4f);
+		float end = Time.realtimeSinceStartup + 0.4f;
+		while (Time.realtimeSinceStartup < end) yield return null;
 		PuddingBuy_inGame.transform.FindChild("prompt2/Page_2/buy cupcake/No_coinAnim").gameObject.SetActive(false);
 		PuddingBuy_inGame.transform.FindChild("prompt2/Page_2/buy gugiya/No_coinAnim").gameObject.SetActive(false);
 		PuddingBuy_inGame.transform.FindChild("prompt2/Page_2/buy cake/No_coinAnim").gameObject.SetActive(false);
