@@ -98,12 +98,28 @@ public static class Host
 	public static void Click(string path, string method, string argument)
 	{
 		GameObject target = Resolve(path);
+		if (PrintsValue(target, method, argument)) return;
 		if (argument == null) { target.SendMessage(method); return; }
 		float number;
 		if (float.TryParse(argument, NumberStyles.Float, CultureInfo.InvariantCulture, out number))
 			target.SendMessage(method, argument.Contains(".") ? (object)number : (int)number);
 		else
 			target.SendMessage(method, Resolve(argument));
+	}
+
+	/// <summary>A method that gives back a value (a price) is called directly and the value printed.</summary>
+	static bool PrintsValue(GameObject target, string method, string argument)
+	{
+		foreach (Component c in target.GetComponentsInChildren(typeof(MonoBehaviour), true))
+		{
+			MethodInfo m = c.gameObject != target ? null : c.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+				.FirstOrDefault(x => x.Name == method && x.GetParameters().Length == (argument == null ? 0 : 1));
+			if (m == null || m.ReturnType == typeof(void) || m.ReturnType == typeof(IEnumerator)) continue;
+			object[] args = argument == null ? new object[0] : new object[] { Convert.ChangeType(argument, m.GetParameters()[0].ParameterType, CultureInfo.InvariantCulture) };
+			Console.WriteLine(method + " = " + m.Invoke(c, args));
+			return true;
+		}
+		return false;
 	}
 
 	public static string Show(GameObject go)
@@ -120,6 +136,12 @@ public static class Host
 		if (sprite2D != null) parts.Add("fill=" + sprite2D.fillAmount.ToString("0.###", CultureInfo.InvariantCulture) + (sprite2D.sprite2D != null ? " sprite=" + sprite2D.sprite2D.name : ""));
 		SpriteRenderer renderer = go.GetComponent<SpriteRenderer>();
 		if (renderer != null) parts.Add("sprite=" + (renderer.sprite != null ? renderer.sprite.name : "none") + (renderer.enabled ? "" : " (hidden)"));
+		Animation animation = go.GetComponent<Animation>();
+		if (animation != null && animation.lastPlayed != null) parts.Add("animation=" + animation.lastPlayed + (animation.isPlaying ? " (playing)" : ""));
+		Camera camera = go.GetComponent<Camera>();
+		if (camera != null) parts.Add("orthographicSize=" + camera.orthographicSize.ToString("0.###", CultureInfo.InvariantCulture));
+		int running = go.GetComponentsInChildren(typeof(MonoBehaviour), true).Where(c => c.gameObject == go).Sum(c => Engine.Running((MonoBehaviour)c));
+		if (running > 0) parts.Add("coroutines=" + running);
 		parts.Add("position=" + go.transform.position);
 		return go.name + ": " + string.Join(" ", parts);
 	}

@@ -11,6 +11,7 @@ public static partial class Scenes
 		{
 			case "loading": Loading(); break;
 			case "main_home": MainHome(); break;
+			case "otherKitchen": OtherKitchen(); break;
 			default: throw new ArgumentException("no scene " + name);
 		}
 	}

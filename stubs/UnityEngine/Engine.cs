@@ -64,6 +64,8 @@ namespace UnityEngine
 
 		public static void Tap(GameObject target) { tapped = target; mouseDownFrame = frame + 1; }
 		public static void PressEscape() { escapeFrame = frame + 1; }
+		/// <summary>How many coroutines a behaviour has running.</summary>
+		public static int Running(MonoBehaviour mb) { return mb.coroutines.Count(c => !c.done); }
 
 		public static void Run(float seconds)
 		{
