@@ -5,4 +5,45 @@ using UnityEngine;
 /// </summary>
 public class GoogleIABEventListener : MonoBehaviour {
 	public static bool isTransactionAlreadyDone;
+
+	void OnEnable(){
+		GoogleIABManager.purchaseSucceededEvent += purchaseSucceededEvent;
+		GoogleIABManager.purchaseFailedEvent += purchaseFailedEvent;
+	}
+	void OnDisable(){
+		GoogleIABManager.purchaseSucceededEvent -= purchaseSucceededEvent;
+		GoogleIABManager.purchaseFailedEvent -= purchaseFailedEvent;
+	}
+	/// <summary>
+	/// Grants the SKUs NewInApp requests. The multipliers (2x to 10x) have no reader, so they grant nothing.
+	/// </summary>
+	void purchaseSucceededEvent(GooglePurchase purchase){
+		switch(purchase.productId){
+		case "com.games.taptapcook.removeads":
+			StoreManagerScript.isRemoveAds=true;
+			break;
+		case "com.games.taptapcook.30sec":
+			addTimer(30);
+			break;
+		case "com.games.taptapcook.60sec":
+			addTimer(60);
+			break;
+		case "com.games.taptapcook.90sec":
+			addTimer(90);
+			break;
+		case "com.games.taptapcook.120sec":
+			addTimer(120);
+			break;
+		}
+	}
+	// DataEntry_fifth adds the saved "AddTimer" seconds to each level's time.
+	void addTimer(int seconds){
+		PlayerPrefs.SetInt("AddTimer",PlayerPrefs.GetInt("AddTimer",0)+seconds);
+	}
+	// response 7: the item is already owned
+	void purchaseFailedEvent(string error,int response){
+		if(response==7){
+			isTransactionAlreadyDone=true;
+		}
+	}
 }

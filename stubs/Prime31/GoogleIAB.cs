@@ -18,6 +18,8 @@ public static class GoogleIABManager
 
 	internal static void Succeeded(GooglePurchase purchase) { if (purchaseSucceededEvent != null) purchaseSucceededEvent(purchase); }
 	internal static void Failed(string error, int response) { if (purchaseFailedEvent != null) purchaseFailedEvent(error, response); }
+	/// <summary>A new app start (Engine.Reset): the last run's listeners are gone with it.</summary>
+	internal static void Forget() { purchaseSucceededEvent = null; purchaseFailedEvent = null; }
 }
 
 public static class GoogleIAB

@@ -34,7 +34,7 @@ namespace UnityEngine
 		/// <summary>Seconds one frame lasts.</summary>
 		public static float FrameTime = 1f / 30f;
 
-		/// <summary>Forgets every object, pending destroy and tween: a fresh engine for the next run.</summary>
+		/// <summary>Forgets every object, pending destroy, tween and billing listener: a fresh engine for the next run.</summary>
 		public static void Reset()
 		{
 			roots.Clear(); behaviours.Clear(); doomed.Clear(); touching.Clear(); frameHooks.Clear();
@@ -42,6 +42,7 @@ namespace UnityEngine
 			mouseDownFrame = escapeFrame = -1;
 			Time.Reset();
 			LeanTweenHooks.Reset?.Invoke();
+			GoogleIABManager.Forget();
 		}
 
 		/// <summary>Builds a scene as Unity loads one: all objects first, then Awake and OnEnable.</summary>
