@@ -867,8 +867,7 @@ public class Store_Manager_fifth : MonoBehaviour {
 	}
 	void buy_rs2()
 	{
-		// The first purchase costs 2500, and later ones cost rs2_buyCharges (60). The first-time
-		// branch adds 1 before adding 10, so the count rises by 11 on that path.
+		// The first purchase costs 2500, and later ones cost rs2_buyCharges (60).
 		if (PlayerPrefs.GetInt ("Total_Cash") >= rs2_buyCharges && PlayerPrefsX.GetBool ("isCandy2_Bought_fifth")) {
 			NewSoundController.Static.Play_itemBuy ();
 			int totalcash = PlayerPrefs.GetInt ("Total_Cash");
@@ -882,7 +881,6 @@ public class Store_Manager_fifth : MonoBehaviour {
 			Panel_items.transform.FindChild ("Scroll View/Container/Page_2/buy rs2/Badge/BadgeLabel").gameObject.GetComponent<UILabel> ().text = PlayerPrefs.GetInt ("isCandy2_count_fifth").ToString ();
 		} else if (PlayerPrefs.GetInt ("Total_Cash") >= 2500 && !PlayerPrefsX.GetBool ("isCandy2_Bought_fifth")) {
 			NewSoundController.Static.Play_itemBuy ();
-			PlayerPrefs.SetInt ("isCandy2_count_fifth", PlayerPrefs.GetInt ("isCandy2_count_fifth") + 1);
 			int totalcash = PlayerPrefs.GetInt ("Total_Cash");
 			totalcash -= 2500;
 			PlayerPrefs.SetInt ("Total_Cash", totalcash);
@@ -1018,7 +1016,7 @@ public class Store_Manager_fifth : MonoBehaviour {
 
 		Panel_items.transform.FindChild ("Scroll View/Container/Page_2/buy rs1/Badge/BadgeLabel").gameObject.GetComponent<UILabel> ().text = PlayerPrefs.GetInt ("isCandy1_count_fifth").ToString ();
 		if(!PlayerPrefsX.GetBool ("isCandy1_Bought_fifth")){
-			Panel_items.transform.FindChild("Scroll View/Container/Page_2/buy rs1/PriceTag/Price").gameObject.GetComponent<UILabel>().text ="1500";
+			Panel_items.transform.FindChild("Scroll View/Container/Page_2/buy rs1/PriceTag/Price").gameObject.GetComponent<UILabel>().text ="800";
 		}else if(PlayerPrefs.GetInt ("isCandy1_count_fifth")==1000 && count_unlock>=7){
 			Panel_items.transform.FindChild("Scroll View/Container/Page_2/buy rs1/Badge").gameObject.SetActive(false);
 			Panel_items.transform.FindChild("Scroll View/Container/Page_2/buy rs1/PriceTag").gameObject.SetActive(false);

@@ -11,6 +11,7 @@ public static partial class Scenes
 		{
 			case "loading": Loading(); break;
 			case "main_home": MainHome(); break;
+			case "store_fifth": Store(); break;
 			default: throw new ArgumentException("no scene " + name);
 		}
 	}
