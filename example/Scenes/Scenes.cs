@@ -12,6 +12,7 @@ public static partial class Scenes
 			case "loading": Loading(); break;
 			case "main_home": MainHome(); break;
 			case "otherKitchen": OtherKitchen(); break;
+			case "store_fifth": Store(); break;
 			default: throw new ArgumentException("no scene " + name);
 		}
 	}
