@@ -11,6 +11,8 @@ public static partial class Scenes
 		{
 			case "loading": Loading(); break;
 			case "main_home": MainHome(); break;
+			case "levelScreen_fifth": LevelScreen(); break;
+			case "gamePlay_fifth": Kitchen(); break;
 			default: throw new ArgumentException("no scene " + name);
 		}
 	}
