@@ -13,6 +13,8 @@ public static partial class Scenes
 			case "main_home": MainHome(); break;
 			case "otherKitchen": OtherKitchen(); break;
 			case "store_fifth": Store(); break;
+			case "levelScreen_fifth": LevelScreen(); break;
+			case "gamePlay_fifth": Kitchen(); break;
 			default: throw new ArgumentException("no scene " + name);
 		}
 	}
