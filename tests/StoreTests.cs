@@ -33,10 +33,7 @@ public class StoreTests
 	{
 		using (Game game = new Game())
 		{
-			game.Wait(0.1f);
-			// levelstardata_fifth's first run, as the level screen has it before the shop is reached
-			Make.Obj("levelData").AddComponent<levelstardata_fifth>();
-			game.Run(Load);
+			game.Run("wait 0.1\nload levelScreen_fifth\n" + Load);
 			Assert.Equal("0", Text(game, "Store/Total_cash"));
 			Assert.Equal("0", Text(game, "Store/Total_stars"));
 			foreach (string row in new[] { "buy boiler", "buy drinkMachine", "buy_plate" })
@@ -411,8 +408,6 @@ public class StoreTests
 	{
 		using (Game game = Open(1, 0))
 		{
-			// The level screen is the level-select issue's scene; here it is left empty.
-			Engine.SceneBuilder = name => { if (name != "levelScreen_fifth") Scenes.Build(name); };
 			foreach (string leave in new[] { "click Store backbtn", "key escape" })
 			{
 				game.Run("wait 3.5\n" + Load);
