@@ -16,6 +16,7 @@ public class mainfood_making_fifth : MonoBehaviour {
 		makingCounter=0;
 		burningCounter=0;
 		StartCoroutine("startFoodMaking");
+		StartCoroutine("start_smoke");
 
 		boilingPot = GameObject.Find("boilingPot");
 		boilingPot.transform.Find("pot1/light/GreenLight").gameObject.SetActive(false);

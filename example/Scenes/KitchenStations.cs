@@ -45,7 +45,8 @@ public static partial class Scenes
 		}
 
 		GameObject toppings = Make.Obj("toppings", null, -6.2f, -0.9f);
-		GameObject toppingPrefab = Engine.Prefab(Make.Tappable("topping_P"));
+		GameObject toppingPrefab = Engine.Prefab(Station("topping_P", null, 0, 0));
+		toppingPrefab.AddComponent<toppingFunctionality_fifth>();
 		for (int i = 1; i <= 3; i++)
 		{
 			GameObject topping = Make.Obj("topping" + i, toppings, (i - 1) * 1.1f, 0);
@@ -58,12 +59,14 @@ public static partial class Scenes
 		}
 
 		GameObject candy1 = Make.Obj("candy1_Bowl", null, -2.6f, -0.9f);
-		Station("candy1", candy1, 0, 0);
+		Station("candy1", candy1, 0, 0).AddComponent<candyFunctionality_fifth>();
 		GameObject candy2 = Make.Obj("candy2_Bowl", null, -1.6f, -0.9f);
-		Station("candy2", candy2, 0, 0);
+		Station("candy2", candy2, 0, 0).AddComponent<candyFunctionality_fifth>();
 
 		GameObject fruits = Station("fruits", null, 0.2f, -0.9f);
+		fruits.AddComponent<fruitSaladTaping_fifth>();
 		GameObject vegetables = Station("vegetables", null, 1.4f, -0.9f);
+		vegetables.AddComponent<fruitSaladTaping_fifth>();
 		GameObject salad = Make.Obj("SaladData", null, 0.2f, -2.4f);
 		for (int i = 1; i <= 3; i++)
 			Make.Obj("place" + i, Make.Path(salad, "Places"), (i - 1) * 1.1f, 0).AddComponent<SpriteRenderer>().sortingOrder = 3;
@@ -121,13 +124,16 @@ public static partial class Scenes
 		return food;
 	}
 
-	/// <summary>A plate on its slot: child 0 is the dish it holds (hidden, tagged "empty" until a dish lands).</summary>
+	/// <summary>A plate on its slot: child 0 is the dish it holds (hidden, tagged "empty" until a dish lands); a tap serves it, a double tap bins it.</summary>
 	static GameObject PlatePrefab()
 	{
 		GameObject plate = Engine.Prefab(Station("Plate_P", null, 0, 0));
 		GameObject dish = Make.Hidden("dish", plate, 0, 0.1f);
 		dish.tag = "empty";
 		dish.AddComponent<SpriteRenderer>().sortingOrder = 5;
+		plateFunctionality_fifth functionality = plate.AddComponent<plateFunctionality_fifth>();
+		functionality.openDustbin = new Sprite("dustbin_open");
+		functionality.closeDustbin = new Sprite("dustbin_closed");
 		return plate;
 	}
 

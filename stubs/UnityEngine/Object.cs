@@ -249,7 +249,8 @@ namespace UnityEngine
 		internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
 		internal string methodName;
 		internal bool done;
-		internal float resumeAt;
+		// A wait ends once Time.time - waitStart reaches waitSeconds, measured as the scripts measure time.
+		internal float waitStart, waitSeconds;
 		internal Coroutine waitFor;
 		internal int steppedFrame = -1;
 
@@ -258,7 +259,7 @@ namespace UnityEngine
 		{
 			if (done) return false;
 			if (waitFor != null && !waitFor.done) return true;
-			if (Time.time < resumeAt) return true;
+			if (Time.time - waitStart < waitSeconds) return true;
 			waitFor = null;
 			steppedFrame = Engine.frame;
 			while (!done)
@@ -272,7 +273,7 @@ namespace UnityEngine
 				}
 				if (done) break;
 				object current = top.Current;
-				if (current is WaitForSeconds) { resumeAt = Time.time + ((WaitForSeconds)current).seconds; return true; }
+				if (current is WaitForSeconds) { waitStart = Time.time; waitSeconds = ((WaitForSeconds)current).seconds; return true; }
 				if (current is Coroutine) { waitFor = (Coroutine)current; return true; }
 				if (current is IEnumerator) { stack.Push((IEnumerator)current); continue; }
 				return true;
