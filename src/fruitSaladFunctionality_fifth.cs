@@ -361,7 +361,8 @@ public class fruitSaladFunctionality_fifth : MonoBehaviour {
 
     void OnDoubleClickMethod()
     {
-        // The dish itself is not destroyed here; only the dustbin sprite and charge text change.
+        // The dish itself is not destroyed or charged here; only the dustbin sprite and charge text
+        // change. Its contact with the dustbin (OnCollisionStay) charges the fee and removes it.
         Dustbin.GetComponent<SpriteRenderer>().sprite = openDustbin;
 
 
@@ -371,7 +372,6 @@ public class fruitSaladFunctionality_fifth : MonoBehaviour {
             GameObject DustbinRateText = Dustbin.transform.FindChild("dustbinCharges").gameObject.transform.FindChild("charge").gameObject;
 
             DustbinRateText.GetComponent<GUIText>().text = "5";
-            DataManager.isDustbinAnim = true;
         });
     }
 }
