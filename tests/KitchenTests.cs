@@ -147,6 +147,7 @@ public class KitchenTests
 						Assert.Equal("+ " + Coin(spot).GetComponent<GUIText>().text, game["CashCharges/charge_" + spot].GetComponent<GUIText>().text);
 					}
 			}
+			game.Wait(0.5f);
 			Assert.True(loadLevels_fifth.isLevelComplete);
 			Assert.Equal(5, customer_generator_fifth.total_customer_generated);
 			Assert.Equal("0", game["HUD/customerLeft/customerLeft_lbl"].GetComponent<UILabel>().text);

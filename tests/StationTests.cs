@@ -243,7 +243,9 @@ public class StationTests
 			Assert.Equal(7, Tutorial_fifth.TutorialValue);
 			Assert.Equal("ordered", game["customers_generate/customer_2/order/food1"].tag);
 
-			game.Run("tap 2\nwait 0.3\ntap teaGenerator/tea_place1\nwait 6\ntap teaGenerator/tea_place1/juice\nwait 0.8\ntap 1\nwait 0.3");
+			game.Run("tap 2\nwait 0.3\ntap teaGenerator/tea_place1\nwait 8");
+			Assert.Equal(11, Tutorial_fifth.TutorialValue);
+			game.Run("tap teaGenerator/tea_place1/juice\nwait 0.8\ntap 1\nwait 0.3");
 			Assert.Equal(13, Tutorial_fifth.TutorialValue);
 			game.Run("tap foods/food1\nwait 5.5\ntap plateGenerator\nwait 0.1\ntap boilingPot/pot1\nwait 0.1");
 			Assert.Equal(17, Tutorial_fifth.TutorialValue);

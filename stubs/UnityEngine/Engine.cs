@@ -41,6 +41,7 @@ namespace UnityEngine
 			tapped = null; pendingLevel = null; LoadedScene = null; frame = 0;
 			mouseDownFrame = escapeFrame = -1;
 			Time.Reset();
+			Random.InitState(Random.Seed());
 			LeanTweenHooks.Reset?.Invoke();
 			GoogleIABManager.Forget();
 		}

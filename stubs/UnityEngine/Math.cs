@@ -92,7 +92,7 @@ namespace UnityEngine
 	public static class Random
 	{
 		static System.Random rng = new System.Random(Seed());
-		static int Seed() { int s; return int.TryParse(Environment.GetEnvironmentVariable("UNITY_SEED"), out s) ? s : 12345; }
+		internal static int Seed() { int s; return int.TryParse(Environment.GetEnvironmentVariable("UNITY_SEED"), out s) ? s : 12345; }
 		public static void InitState(int seed) { rng = new System.Random(seed); }
 		public static int Range(int min, int max) { return max <= min ? min : rng.Next(min, max); }
 		public static float Range(float min, float max) { return min + (float)rng.NextDouble() * (max - min); }
