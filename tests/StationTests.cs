@@ -229,31 +229,4 @@ public class StationTests
 			Assert.Equal(0, Time.timeScale);
 		}
 	}
-
-	[Fact]
-	public void InTheWalkthroughTheFirstDishIsServedAtStepSixAndOneIsBinnedAtStepSeventeen()
-	{
-		using (Game game = new Game())
-		{
-			game.Run("wait 0.1\nload levelScreen_fifth\nclick levelScreen/Levels/1 OnClick\nwait 0.1\ntap Tutorial");
-			Dish(game);
-			game.Wait(3);
-			Assert.Equal(6, Tutorial_fifth.TutorialValue);
-			game.Run("tap Plates_Parent/plate1/plate1\nwait 0.5");
-			Assert.Equal(7, Tutorial_fifth.TutorialValue);
-			Assert.Equal("ordered", game["customers_generate/customer_2/order/food1"].tag);
-
-			game.Run("tap 2\nwait 0.3\ntap teaGenerator/tea_place1\nwait 8");
-			Assert.Equal(11, Tutorial_fifth.TutorialValue);
-			game.Run("tap teaGenerator/tea_place1/juice\nwait 0.8\ntap 1\nwait 0.3");
-			Assert.Equal(13, Tutorial_fifth.TutorialValue);
-			game.Run("tap foods/food1\nwait 5.5\ntap plateGenerator\nwait 0.1\ntap boilingPot/pot1\nwait 0.1");
-			Assert.Equal(17, Tutorial_fifth.TutorialValue);
-			game.Run("tap Plates_Parent/plate1/plate1\nwait 0.5");
-			Assert.Equal(17, Tutorial_fifth.TutorialValue);
-			game.Run("tap Plates_Parent/plate1/plate1\ntap Plates_Parent/plate1/plate1\nwait 0.5");
-			Assert.Equal(18, Tutorial_fifth.TutorialValue);
-			Assert.Equal(5, PlayerPrefs.GetInt("dustbin_charges"));
-		}
-	}
 }

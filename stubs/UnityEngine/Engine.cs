@@ -347,8 +347,7 @@ namespace UnityEngine
 			for (Type t = from.GetType(); t != typeof(MonoBehaviour) && t != typeof(Component); t = t.BaseType)
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
-					if (script && !f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) continue;
-					if (f.IsNotSerialized) continue;
+					if (script && !f.IsPublic) continue;
 					f.SetValue(to, Remap(f.GetValue(from), map));
 				}
 		}
@@ -374,9 +373,6 @@ namespace UnityEngine
 			return value;
 		}
 	}
-
-	[AttributeUsage(AttributeTargets.Field)]
-	public sealed class SerializeField : Attribute { }
 
 	/// <summary>Lets the LeanTween stand-in forget its tweens when the engine is reset.</summary>
 	public static class LeanTweenHooks

@@ -227,13 +227,13 @@ namespace UnityEngine
 
 	public class Behaviour : Component
 	{
-		internal bool isEnabled = true;
+		internal bool enabledSelf = true;
 		public bool enabled
 		{
-			get { return isEnabled; }
-			set { if (isEnabled == value) return; isEnabled = value; Engine.Refresh(gameObject); }
+			get { return enabledSelf; }
+			set { if (enabledSelf == value) return; enabledSelf = value; Engine.Refresh(gameObject); }
 		}
-		public bool isActiveAndEnabled { get { return isEnabled && gameObject.activeInHierarchy; } }
+		public bool isActiveAndEnabled { get { return enabledSelf && gameObject.activeInHierarchy; } }
 	}
 
 	public class YieldInstruction { }
@@ -314,7 +314,7 @@ namespace UnityEngine
 		internal override Component Copy()
 		{
 			MonoBehaviour copy = (MonoBehaviour)Activator.CreateInstance(GetType());
-			copy.isEnabled = isEnabled;
+			copy.enabledSelf = enabledSelf;
 			return copy;
 		}
 	}
