@@ -50,7 +50,6 @@ namespace UnityEngine
 		float endsAt = float.NegativeInfinity;
 		public string lastPlayed;
 
-		public bool Play() { return Play(clip); }
 		public bool Play(string animation)
 		{
 			float length;
@@ -84,7 +83,6 @@ namespace UnityEngine
 	{
 		public static float PlayLength = 0.5f;
 		public static Action<string> Played = name => Console.WriteLine("sound: " + name);
-		public AudioClip clip;
 		float endsAt = float.NegativeInfinity;
 
 		public void PlayOneShot(AudioClip clip)
@@ -92,7 +90,6 @@ namespace UnityEngine
 			endsAt = Time.time + PlayLength;
 			Played(clip == null ? "(none)" : clip.name);
 		}
-		public void Play() { PlayOneShot(clip); }
 		public void Stop() { endsAt = float.NegativeInfinity; }
 		public bool isPlaying { get { return Time.time < endsAt; } }
 	}
@@ -122,7 +119,6 @@ namespace UnityEngine
 		public Collision(GameObject other) { gameObject = other; }
 		public GameObject gameObject { get; private set; }
 		public Transform transform { get { return gameObject.transform; } }
-		public Collider collider { get { return gameObject.GetComponent<Collider>(); } }
 	}
 
 	public class GUIText : Behaviour

@@ -55,7 +55,6 @@ namespace UnityEngine
 		public string tag = "Untagged";
 		public Transform transform { get; private set; }
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name)
 		{
 			this.name = name;
@@ -152,8 +151,6 @@ namespace UnityEngine
 		public T GetComponent<T>() where T : class { return gameObject.GetComponent<T>(); }
 		public T GetComponentInChildren<T>() where T : class { return gameObject.GetComponentInChildren<T>(); }
 		public Component[] GetComponentsInChildren(Type type, bool includeInactive) { return gameObject.GetComponentsInChildren(type, includeInactive); }
-		public void SendMessage(string methodName) { gameObject.SendMessage(methodName); }
-		public void SendMessage(string methodName, object value) { gameObject.SendMessage(methodName, value); }
 		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
 		public Camera camera { get { return GetComponent<Camera>(); } }
 		/// <summary>Called when a copy is made: the copy's own fields are set by Engine.Clone.</summary>
@@ -167,7 +164,6 @@ namespace UnityEngine
 		public Vector3 localPosition;
 		public Vector3 localScale = Vector3.one;
 		public Quaternion rotation = Quaternion.identity;
-		public Quaternion localRotation { get { return rotation; } set { rotation = value; } }
 
 		public Vector3 position
 		{
@@ -309,7 +305,6 @@ namespace UnityEngine
 			foreach (Coroutine c in coroutines.Where(c => c.methodName == methodName)) c.done = true;
 		}
 		public void StopAllCoroutines() { foreach (Coroutine c in coroutines) c.done = true; }
-		public static void print(object message) { Debug.Log(message); }
 
 		internal override Component Copy()
 		{

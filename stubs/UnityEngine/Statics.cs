@@ -98,7 +98,6 @@ namespace UnityEngine
 		/// <summary>Forgets what was read, so the file is read again (after the host edits it).</summary>
 		public static void Reload() { values = null; dirty = false; }
 		public static bool HasKey(string key) { return Values.ContainsKey(key); }
-		public static void DeleteKey(string key) { dirty |= Values.Remove(key); }
 		public static int GetInt(string key) { return GetInt(key, 0); }
 		public static int GetInt(string key, int defaultValue) { string v = Get(key, "int"); return v == null ? defaultValue : int.Parse(v, CultureInfo.InvariantCulture); }
 		public static void SetInt(string key, int value) { Set(key, "int:" + value.ToString(CultureInfo.InvariantCulture)); }
