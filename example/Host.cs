@@ -110,9 +110,9 @@ public static class Host
 	/// <summary>A method that gives back a value (a price) is called directly and the value printed.</summary>
 	static bool PrintsValue(GameObject target, string method, string argument)
 	{
-		foreach (Component c in target.GetComponentsInChildren(typeof(MonoBehaviour), true))
+		foreach (Component c in target.GetComponentsInChildren(typeof(MonoBehaviour), true).Where(c => c.gameObject == target))
 		{
-			MethodInfo m = c.gameObject != target ? null : c.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+			MethodInfo m = c.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
 				.FirstOrDefault(x => x.Name == method && x.GetParameters().Length == (argument == null ? 0 : 1));
 			if (m == null || m.ReturnType == typeof(void) || m.ReturnType == typeof(IEnumerator)) continue;
 			object[] args = argument == null ? new object[0] : new object[] { Convert.ChangeType(argument, m.GetParameters()[0].ParameterType, CultureInfo.InvariantCulture) };
