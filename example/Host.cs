@@ -65,7 +65,7 @@ public static class Host
 				Engine.Step();
 				break;
 			case "click":
-				Click(w[1], w[2], w.Length > 3 ? w[3] : null);
+				Click(w[1], w[2], w.Length > 3 ? Rest(w, 3) : null);
 				Engine.Step();
 				break;
 			case "key":

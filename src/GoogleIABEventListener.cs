@@ -15,7 +15,7 @@ public class GoogleIABEventListener : MonoBehaviour {
 		GoogleIABManager.purchaseFailedEvent -= purchaseFailedEvent;
 	}
 	/// <summary>
-	/// Grants the SKUs NewInApp requests. The multipliers (2x to 10x) have no reader, so they grant nothing.
+	/// Grants the SKUs NewInApp and the shop request. The multipliers (2x to 10x) have no reader, so they grant nothing.
 	/// </summary>
 	void purchaseSucceededEvent(GooglePurchase purchase){
 		switch(purchase.productId){
@@ -33,6 +33,25 @@ public class GoogleIABEventListener : MonoBehaviour {
 			break;
 		case "com.games.taptapcook.120sec":
 			addTimer(120);
+			break;
+		case "com.games.taptapcook.pack1":
+			StoreManagerScript.isPack1Bought_fifth=true;
+			break;
+		case "com.games.taptapcook.pack2":
+			StoreManagerScript.isPack2Bought_fifth=true;
+			break;
+		case "com.games.taptapcook.pack3":
+			StoreManagerScript.isPack3Bought_fifth=true;
+			break;
+		case "com.games.taptapcook.pack4":
+			StoreManagerScript.isPack4Bought_fifth=true;
+			break;
+		default:
+			// coinbuy1 to 6: the pack's coins wait in "ActualCash" until the shop's Purchase popup credits them
+			if(purchase.productId.StartsWith("com.games.taptapcook.coinbuy")){
+				PlayerPrefs.SetInt("ActualCash",StoreManagerScript.CoinPacks[int.Parse(purchase.productId.Substring("com.games.taptapcook.coinbuy".Length))-1]);
+				StoreManagerScript.isOnceUpdateValue=true;
+			}
 			break;
 		}
 	}

@@ -266,23 +266,33 @@ public class StoreTests
 		}
 	}
 
+	/// <summary>Presses a coin pack's or a pack prompt's buy button; billing answers as given.</summary>
+	static void Buy(Game game, string button, GoogleIAB.TestAnswer answer = GoogleIAB.TestAnswer.Paid)
+	{
+		GoogleIAB.answerNextPurchaseForTest(answer);
+		if (button.StartsWith("pack")) game.Run("click Store showPack_prompts Store/Panel_Packs/" + button + "\nclick Store buyInApp_btn Store/comboPrompts/" + button + "/" + button);
+		else game.Run("click Store buyInApp_btn Store/Panel_Bank/Scroll View/Container/Page_1/" + button);
+	}
+
 	[Fact]
-	public void ARaisedPackFlagAppliesItsBundleOnce()
+	public void APaidPackAppliesItsBundleOnce()
 	{
 		using (Game game = Open(43, 0, () => PlayerPrefs.SetInt("plateCount_fifth", 2)))
 		{
-			StoreManagerScript.isPack1Bought_fifth = true;
-			game.Wait(0.1f);
+			game.Run("click Store ToggleWidgetD");
+			Buy(game, "pack1");
 			Assert.False(StoreManagerScript.isPack1Bought_fifth);
+			Assert.False(On(game, "Store/comboPrompts/pack1"));
 			Assert.Equal(new[] { 4, 4, 4, 4, 6, 3, 3, 3, 1 }, new[] { "potUpgradeNo_fifth", "drinkMachine1UpgradeNo_fifth", "drinkMachine2UpgradeNo_fifth",
 				"fruitMachineUpgradeNo_fifth", "plateCount_fifth", "potCount_fifth", "tea_count_fifth", "saladFruitBowl_fifth", "juice_count_fifth" }.Select(Pref));
 			Assert.Equal(2, Pref("temp_plateCount_fifth"));
+			game.Run("click Store ToggleWidgetA");
 			Assert.True(On(game, Up + "Page_1/Sprite1/upgraded"));
 			PlayerPrefs.SetInt("plateCount_fifth", 5);
 			game.Wait(0.1f);
 			Assert.Equal(5, Pref("plateCount_fifth"));
 
-			StoreManagerScript.isPack2Bought_fifth = true;
+			Buy(game, "pack2");
 			game.Run("click Store ToggleWidgetB");
 			Assert.Equal(new[] { 1000, 1000, 4, 4 }, new[] { "isCandy1_count_fifth", "isCandy2_count_fifth", "rs1UpgradeNo_fifth", "rs2UpgradeNo_fifth" }.Select(Pref));
 			Assert.True(On(game, Items + "Page_2/buy rs1/Unlimited"));
@@ -290,46 +300,48 @@ public class StoreTests
 
 			PlayerPrefs.SetInt("potCount_fifth", 1);
 			PlayerPrefs.SetInt("isCandy1_count_fifth", 5);
-			StoreManagerScript.isPack3Bought_fifth = true;
-			game.Wait(0.1f);
+			Buy(game, "pack3");
 			Assert.Equal(3, Pref("potCount_fifth"));
 			Assert.Equal(1000, Pref("isCandy1_count_fifth"));
 
-			StoreManagerScript.isPack4Bought_fifth = true;
-			game.Wait(0.1f);
+			Buy(game, "pack4");
 			string bought = PlayerPrefs.GetString("Pack4BuyingTime");
 			Assert.NotEqual("", bought);
 			Assert.True(PlayerPrefsX.GetBool("isPack4Bought"));
-			StoreManagerScript.isPack4Bought_fifth = true;
-			game.Wait(0.1f);
+			Buy(game, "pack4");
 			Assert.Equal(bought, PlayerPrefs.GetString("Pack4BuyingTime"));
 		}
 	}
 
 	[Fact]
-	public void PurchasePopupCreditsThePendingCashOnceByOkOrClose()
+	public void APaidCoinPackOpensPurchaseWhichCreditsItsCoinsOnceByOkOrCloseAndAnUnpaidOneGrantsNothing()
 	{
-		using (Game game = Open(1, 1200, () => PlayerPrefs.SetInt("ActualCash", 500)))
+		using (Game game = Open(1, 1200))
 		{
-			StoreManagerScript.isOnceUpdateValue = true;
-			game.Wait(0.1f);
+			game.Run("click Store ToggleWidgetC");
+			Buy(game, "inApp_coinbuy3", GoogleIAB.TestAnswer.Unpaid);
+			Assert.False(On(game, "Store/Purchase"));
+			Assert.Equal(0, Pref("ActualCash"));
+			game.Run("click Store ClosePurchase");
+			Assert.Equal(1200, Pref("Total_Cash"));
+
+			Buy(game, "inApp_coinbuy3");
+			Assert.Contains("btnclick", game.Sounds);
 			Assert.True(On(game, "Store/Purchase"));
 			Assert.True(On(game, "Store/Trans"));
 			game.Run("click Store PurchaseOkBtn Store/Purchase/OK");
 			Assert.True(On(game, "Store/Purchase/OK/MovingCoin"));
 			game.Wait(0.3f);
-			Assert.Equal(1700, Pref("Total_Cash"));
-			Assert.Equal("1700", Text(game, "Store/Total_cash"));
+			Assert.Equal(1200 + StoreManagerScript.CoinPacks[2], Pref("Total_Cash"));
+			Assert.Equal(Pref("Total_Cash").ToString(), Text(game, "Store/Total_cash"));
 			Assert.False(On(game, "Store/Purchase"));
 			Assert.False(On(game, "Store/Purchase/OK/MovingCoin"));
 			Assert.False(On(game, "Store/Trans"));
 
-			PlayerPrefs.SetInt("ActualCash", 300);
-			game.Run("click Store ClosePurchase");
-			Assert.Equal(1700, Pref("Total_Cash"));
-			StoreManagerScript.isOnceUpdateValue = true;
-			game.Run("wait 0.1\nclick Store ClosePurchase\nclick Store ClosePurchase");
-			Assert.Equal(2000, Pref("Total_Cash"));
+			int held = Pref("Total_Cash");
+			Buy(game, "inApp_coinbuy6");
+			game.Run("click Store ClosePurchase\nclick Store ClosePurchase");
+			Assert.Equal(held + StoreManagerScript.CoinPacks[5], Pref("Total_Cash"));
 			Assert.Equal(0, Pref("ActualCash"));
 			Assert.False(On(game, "Store/Purchase"));
 		}
@@ -340,9 +352,10 @@ public class StoreTests
 	{
 		using (Game game = Open(1, 0))
 		{
+			game.Run("click Store ToggleWidgetD\nclick Store showPack_prompts Store/Panel_Packs/pack1");
 			GoogleIABEventListener.isTransactionAlreadyDone = true;
-			StoreManagerScript.isPack1Bought_fifth = true;
-			game.Run("wait 0.03");
+			GoogleIAB.answerNextPurchaseForTest(GoogleIAB.TestAnswer.Paid);
+			game.Run("click Store buyInApp_btn Store/comboPrompts/pack1/pack1");
 			Assert.True(On(game, "Store/Owned"));
 			Assert.True(On(game, "Store/Trans"));
 			Assert.Equal(0, Pref("potCount_fifth"));

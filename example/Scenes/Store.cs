@@ -1,5 +1,6 @@
 // The shop (Store_Manager_fifth): the four tabs and their panels (upgrades, items, store, packs),
-// the no-coin prompt, the pack prompts, the Purchase and Owned popups and the coin and star totals.
+// the no-coin prompt, the pack prompts, the Purchase and Owned popups and the coin and star totals;
+// the coin pack and pack purchases (StoreManagerScript) and the billing listener.
 // Buttons are pressed with `click Store <method> [<pressed button>]`.
 using System.Linq;
 using UnityEngine;
@@ -11,6 +12,8 @@ public static partial class Scenes
 		Make.Sound();
 		GameObject root = Make.Obj("Store");
 		Store_Manager_fifth shop = root.AddComponent<Store_Manager_fifth>();
+		root.AddComponent<StoreManagerScript>();
+		Make.Obj("GoogleIABEventListener").AddComponent<GoogleIABEventListener>();
 		shop.fontColor = new Color32(255, 255, 255, 255);
 		shop.fontHighlightColor = new Color32(255, 214, 0, 255);
 		shop.Title = Make.Label("Title", root, "Upgrade");
@@ -96,14 +99,15 @@ public static partial class Scenes
 		for (int i = 1; i <= 6; i++)
 			PriceTag(Make.Path(shop.Panel_Bank, "Scroll View/Container/Page_1/inApp_coinbuy" + i));
 
-		// The packs tab: each pack button shares its name with its prompt under comboPrompts.
+		// The packs tab: each pack button shares its name with its prompt under comboPrompts, and
+		// with the prompt's buy button.
 		shop.packs = new GameObject[4];
 		shop.comboPrompts = Make.Obj("comboPrompts", root);
 		for (int i = 0; i < 4; i++)
 		{
 			shop.packs[i] = Make.Obj("pack" + (i + 1), packsPanel);
 			Make.Label("Label", shop.packs[i]);
-			Make.Hidden("pack" + (i + 1), shop.comboPrompts);
+			Make.Obj("pack" + (i + 1), Make.Hidden("pack" + (i + 1), shop.comboPrompts));
 		}
 		Make.Hidden("prompt_trans", shop.comboPrompts);
 
