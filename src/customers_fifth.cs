@@ -60,16 +60,17 @@ public class customers_fifth : MonoBehaviour
 
 		void Update(){
 
-		// When time runs out with every slot tagged "empty", this pays any customer who still has
-		// patience left. oneTym4 limits it to one run.
-		if(customer_generator_fifth.customer1.tag=="empty" && customer_generator_fifth.customer2.tag=="empty" && customer_generator_fifth.customer3.tag=="empty" && customer_generator_fifth.customer4.tag=="empty" && DataManager.isTimeOut==true && oneTym4==0 && currentTym>0){
+		// When time runs out and no slot is tagged "filled" any more (the time-out empties them all),
+		// this pays any customer who still has patience left and was not paid in full before; its
+		// slot becomes "customerDone" as with any payment. oneTym4 limits it to one run.
+		if(customer_generator_fifth.customer1.tag!="filled" && customer_generator_fifth.customer2.tag!="filled" && customer_generator_fifth.customer3.tag!="filled" && customer_generator_fifth.customer4.tag!="filled" && DataManager.isTimeOut==true && oneTym4==0 && currentTym>0 && oneTym2==1){
 			oneTym4=1;
 
 			chkAmount();
 
 			// Only a total above 8 shows a payment here. Lower totals are left alone.
 			if(totalAmount>8){
-				if(this.transform.name=="customer_1" && customer_generator_fifth.customer1.tag=="filled"){
+				if(this.transform.name=="customer_1" && customer_generator_fifth.customer1.tag=="empty"){
 					customer_generator_fifth.customer1.tag="customerDone";
 					this.GetComponent<BoxCollider>().enabled=false;
 					this.transform.FindChild("order").gameObject.SetActive(false);
@@ -82,7 +83,7 @@ public class customers_fifth : MonoBehaviour
 					temp1.transform.FindChild("tip").gameObject.GetComponent<GUIText>().text=tipAmount.ToString();
 					temp1.SetActive(true);
 
-				}else if(this.transform.name=="customer_2" && customer_generator_fifth.customer2.tag=="filled"){
+				}else if(this.transform.name=="customer_2" && customer_generator_fifth.customer2.tag=="empty"){
 					customer_generator_fifth.customer2.tag="customerDone";
 					this.GetComponent<BoxCollider>().enabled=false;
 					this.transform.FindChild("order").gameObject.SetActive(false);
@@ -92,7 +93,7 @@ public class customers_fifth : MonoBehaviour
 					temp2.transform.FindChild("tip").gameObject.GetComponent<GUIText>().text=tipAmount.ToString();
 					temp2.transform.name="2";
 					temp2.SetActive(true);
-				}else if(this.transform.name=="customer_3" && customer_generator_fifth.customer3.tag=="filled"){
+				}else if(this.transform.name=="customer_3" && customer_generator_fifth.customer3.tag=="empty"){
 					customer_generator_fifth.customer3.tag="customerDone";
 					this.GetComponent<BoxCollider>().enabled=false;
 					this.transform.FindChild("order").gameObject.SetActive(false);
@@ -102,7 +103,7 @@ public class customers_fifth : MonoBehaviour
 					temp3.GetComponent<GUIText>().text=totalAmount.ToString();
 					temp3.transform.FindChild("tip").gameObject.GetComponent<GUIText>().text=tipAmount.ToString();
 					temp3.SetActive(true);
-				}else if(this.transform.name=="customer_4" && customer_generator_fifth.customer4.tag=="filled"){
+				}else if(this.transform.name=="customer_4" && customer_generator_fifth.customer4.tag=="empty"){
 					customer_generator_fifth.customer4.tag="customerDone";
 					this.GetComponent<BoxCollider>().enabled=false;
 					this.transform.FindChild("order").gameObject.SetActive(false);

@@ -53,10 +53,10 @@ public class onCashClick_fifth : MonoBehaviour
 
 	// Update is called once per frame
 	void Update () {
-				// Auto-collect waits until all four customers are tagged "empty", so the coin is
-				// not taken while a customer is still being served.
+				// Auto-collect waits until no slot is tagged "filled", so the coin is not taken while
+				// a customer is still being served; a coin paid at the time-out is collected too.
 				if (((DataManager.isTimeOut == true) && (once == 0))) {
-						if ((customer_generator_fifth.customer1.tag == "empty") && (customer_generator_fifth.customer2.tag == "empty") && (customer_generator_fifth.customer3.tag == "empty") && (customer_generator_fifth.customer4.tag == "empty")) {
+						if ((customer_generator_fifth.customer1.tag != "filled") && (customer_generator_fifth.customer2.tag != "filled") && (customer_generator_fifth.customer3.tag != "filled") && (customer_generator_fifth.customer4.tag != "filled")) {
 								once = 1;					
 								if (transform != null) {
 										StartCoroutine ("time_out_CashClick");
@@ -67,14 +67,13 @@ public class onCashClick_fifth : MonoBehaviour
 
 	IEnumerator time_out_CashClick ()
 	{
-		// The delay lets the timeout state settle before the coin is counted; collection after
-		// this is unconditional.
+		// The delay lets the timeout state settle before the coin is counted. A coin tapped
+		// before then was retagged "empty" and already paid by its tap, so it is not counted again.
 		yield return new WaitForSeconds(1.5f);
+		if (transform.tag != "cash")
+			yield break;
 		NewSoundController.Static.Play_coinCollect();
 		
-				// Only a coin still tagged "cash" spawns its particles; a coin already tapped was
-				// retagged "empty" and skips this, though the switch below still adds its amount
-				// again.
 				if (transform.tag == "cash") {
 						transform.tag = "empty";
 						transform.FindChild ("partical").gameObject.SetActive (true);

@@ -163,24 +163,28 @@ public class KitchenTests
 	}
 
 	[Fact]
-	public void AtTimeOutNoMoreCustomersComeTheWaitingCoinIsCollectedAndTheLevelEndsOnceTheCounterIsEmpty()
+	public void AtTimeOutNoMoreCustomersComeAPartlyServedOnePaysEachWaitingCoinIsCountedOnceAndTheLevelEndsOnceTheCounterIsEmpty()
 	{
-		// level 1 has 55 s; the saved AddTimer takes 45 off
-		using (Game game = Kitchen(1, () => PlayerPrefs.SetInt("AddTimer", -45)))
+		// level 60 has 6:44; the saved AddTimer takes 6:31 off
+		using (Game game = Kitchen(60, () => PlayerPrefs.SetInt("AddTimer", -391)))
 		{
-			game.Wait(4.5f);
-			List<GameObject> items = Items(Customer(1));
-			Serve(items);
-			game.Wait(5);
+			game.Wait(9.5f);
+			List<GameObject> first = Items(Customer(1)), second = Items(Customer(2));
+			Serve(first);
+			Serve(second.Take(1));
+			game.Wait(3.2f);
 			Assert.Equal("0:01", game["HUD/time_img/time_lbl"].GetComponent<UILabel>().text);
 			Assert.False(DataManager.isTimeOut);
-			game.Wait(1);
+			game.Wait(0.6f);
 			Assert.True(DataManager.isTimeOut);
 			Assert.Equal("0:00", game["HUD/time_img/time_lbl"].GetComponent<UILabel>().text);
 			Assert.Contains("TimeOver", game.Sounds);
+			// the partly served customer pays what was served
+			Assert.Equal(Price(second[0].name, 0).ToString(), Coin(2).GetComponent<GUIText>().text);
 			Assert.Equal(0, onCashClick_fifth.currentCashAmount);
-			game.Wait(2);
-			int amount = items.Sum(i => Price(i.name, 0));
+			// a coin tapped while its time-out collection waits is counted once
+			game.Run("wait 1\ntap 1\nwait 1");
+			int amount = first.Sum(i => Price(i.name, 0)) + Price(second[0].name, 0);
 			Assert.Equal(amount, onCashClick_fifth.currentCashAmount);
 			Assert.Equal(amount, PlayerPrefs.GetInt("Total_Cash"));
 			game.Wait(3);
@@ -189,7 +193,7 @@ public class KitchenTests
 			Assert.Null(Customer(2));
 			Assert.True(loadLevels_fifth.isLevelComplete);
 			Assert.Contains("levelfail", game.Sounds);
-			Assert.Equal(0, PlayerPrefsX.GetIntArray("Level_no_array_fifth")[1]);
+			Assert.Equal(0, PlayerPrefsX.GetIntArray("Level_star_array_fifth")[59]);
 		}
 	}
 
