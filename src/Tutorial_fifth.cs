@@ -49,7 +49,7 @@ public class Tutorial_fifth : MonoBehaviour {
 		}
 		else if(PlayerPrefsX.GetBool("IsTutorial"))
 		{
-			// Starting at 20 matches no case, and FixedUpdate also skips its whole block once the
+			// Starting at 20 matches no case, and Update also skips its whole block once the
 			// flag is set, so no walkthrough UI ever appears.
 			TutorialValue=20;
 			Cloud.SetActive(false);
@@ -59,24 +59,25 @@ public class Tutorial_fifth : MonoBehaviour {
 	
 
 	}
-	void FixedUpdate () {
+	void Update () {
 
-		// The flag is read again on every fixed step. Once step 19 writes true, nothing below
+		// The flag is read again on every frame. Once step 19 writes true, nothing below
 		// runs, so the final hide cannot be undone here.
 		if(!PlayerPrefsX.GetBool("IsTutorial"))
 		{
 
 				// A click advances only the two steps that are pure messages (the welcome and the
-				// farewell). The other steps need the matching game action before they move on.
+				// farewell), once their message is shown, so the tap that ends step 17 does not also
+				// end 18. The other steps need the matching game action before they move on.
 				if (Input.GetMouseButtonDown (0)) {
-						if (TutorialValue == 0 || TutorialValue == 18) {
+						if ((TutorialValue == 0 || TutorialValue == 18) && Iscase == TutorialValue + 1) {
 								TutorialValue++;
 						}
 				}
 				switch (TutorialValue) {
 				case 0:
-						// The Iscase guard keeps this setup from running again on later fixed
-						// steps while TutorialValue stays the same.
+						// The Iscase guard keeps this setup from running again on later frames
+						// while TutorialValue stays the same.
 						if (Iscase == 0) {
 								Cloud.SetActive (true);
 								Cloud.transform.GetChild (0).GetChild (0).GetComponent<UILabel> ().text = " Welcome to the Tap Tap Kitchen.";
@@ -394,7 +395,7 @@ public class Tutorial_fifth : MonoBehaviour {
 						if (Iscase == 19) {
 								Cloud.SetActive (false);
 								// The completion flag is saved before the UI is restored. From the
-								// next fixed step on, the walkthrough block no longer runs at all.
+								// next frame on, the walkthrough block no longer runs at all.
 								PlayerPrefsX.SetBool ("IsTutorial", true);
 								time.SetActive (true);
 								pause.SetActive (true);
