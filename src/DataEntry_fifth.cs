@@ -301,8 +301,7 @@ public class DataEntry_fifth : MonoBehaviour
 			customerWithOrder3 = 0;
 			
 			// totalCustomers is set separately from the three customerWithOrder counts, so the two
-			// are not tied together by the code. In some cases the customer counts add up to a
-			// different number (level 46 sums to 33 but sets 27).
+			// are not tied together by the code; each case sets it to their sum.
 			DataManager.totalCustomers = 5;
 			
 			break;
@@ -1383,7 +1382,7 @@ public class DataEntry_fifth : MonoBehaviour
 			customerWithOrder2 = 0;
 			customerWithOrder3 = 33;
 			
-			DataManager.totalCustomers = 27;
+			DataManager.totalCustomers = 33;
             
 			break;
 			
@@ -1588,7 +1587,7 @@ public class DataEntry_fifth : MonoBehaviour
 			customerWithOrder2 = 0;
 			customerWithOrder3 = 29;
 
-			DataManager.totalCustomers = 31;
+			DataManager.totalCustomers = 33;
             
 			break;
 			

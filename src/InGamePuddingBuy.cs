@@ -50,11 +50,10 @@ public class InGamePuddingBuy : MonoBehaviour {
 	
 	}
 	/// <summary>
-	/// Costs 89 coins for 9 items; the strict check means a balance of exactly 89 counts as too
-	/// little.
+	/// Costs 89 coins for 9 items; a balance of exactly 89 is enough.
 	/// </summary>
 	void buyCupcake(){
-		if (PlayerPrefs.GetInt ("Total_Cash") > 89) {
+		if (PlayerPrefs.GetInt ("Total_Cash") >= 89) {
 			NewSoundController.Static.Play_itemBuy();
 			PlayerPrefs.SetInt ("Total_Cash", PlayerPrefs.GetInt ("Total_Cash") - 89);
 			PlayerPrefs.SetInt ("cupcake_quantity", PlayerPrefs.GetInt ("cupcake_quantity") + 9);
@@ -80,7 +79,7 @@ public class InGamePuddingBuy : MonoBehaviour {
 		StopCoroutine("false_coinlblAnim");
 	}
 	void buyGujia(){
-		if (PlayerPrefs.GetInt ("Total_Cash") > 89) {
+		if (PlayerPrefs.GetInt ("Total_Cash") >= 89) {
 			NewSoundController.Static.Play_itemBuy();
 			PlayerPrefs.SetInt ("Total_Cash", PlayerPrefs.GetInt ("Total_Cash") - 89);
 			PlayerPrefs.SetInt ("gujia_quantity", PlayerPrefs.GetInt ("gujia_quantity") + 9);
@@ -91,7 +90,7 @@ public class InGamePuddingBuy : MonoBehaviour {
 		}
 	}
 	void buycake(){
-		if (PlayerPrefs.GetInt ("Total_Cash") > 89) {
+		if (PlayerPrefs.GetInt ("Total_Cash") >= 89) {
 			NewSoundController.Static.Play_itemBuy();
 			PlayerPrefs.SetInt ("Total_Cash", PlayerPrefs.GetInt ("Total_Cash") - 89);
 			PlayerPrefs.SetInt ("cake_quantity", PlayerPrefs.GetInt ("cake_quantity") + 9);
@@ -102,7 +101,7 @@ public class InGamePuddingBuy : MonoBehaviour {
 		}
 	}
 	void buyCorn(){
-		if (PlayerPrefs.GetInt ("Total_Cash") > 89) {
+		if (PlayerPrefs.GetInt ("Total_Cash") >= 89) {
 			NewSoundController.Static.Play_itemBuy();
 			PlayerPrefs.SetInt ("Total_Cash", PlayerPrefs.GetInt ("Total_Cash") - 89);
 			PlayerPrefs.SetInt ("corn_quantity", PlayerPrefs.GetInt ("corn_quantity") + 9);
@@ -113,7 +112,7 @@ public class InGamePuddingBuy : MonoBehaviour {
 		}
 	}
 	void buySandwich(){
-		if (PlayerPrefs.GetInt ("Total_Cash") > 89) {
+		if (PlayerPrefs.GetInt ("Total_Cash") >= 89) {
 			NewSoundController.Static.Play_itemBuy();
 			PlayerPrefs.SetInt ("Total_Cash", PlayerPrefs.GetInt ("Total_Cash") - 89);
 			PlayerPrefs.SetInt ("sandwich_quantity", PlayerPrefs.GetInt ("sandwich_quantity") + 9);

@@ -68,9 +68,9 @@ public class InGamePudding_fifth : MonoBehaviour {
 		{
 			if(PlayerPrefsX.GetBool("isCandy1_Bought_fifth"))
 			{
-				// The check is strictly greater than the price. With 50 coins the no-coin prompt
-				// appears; with 51 the player keeps 1 coin and gets 10 more candies.
-				if(PlayerPrefs.GetInt("Total_Cash")>50)
+				// With 50 coins the player keeps 0 coins and gets 10 more candies; with 49 the
+				// no-coin prompt appears.
+				if(PlayerPrefs.GetInt("Total_Cash")>=50)
 					{
 						NewSoundController.Static.Play_itemBuy();
 						// This marks the candy for the refill animation that plays after the shop
@@ -100,9 +100,8 @@ public class InGamePudding_fifth : MonoBehaviour {
 		{
 			if(PlayerPrefsX.GetBool("isCandy2_Bought_fifth"))
 			{
-				// The price is 60 and the check is strictly greater, so exactly 60 coins is not
-				// enough.
-				if(PlayerPrefs.GetInt("Total_Cash")>60)
+				// The price is 60, so exactly 60 coins is enough.
+				if(PlayerPrefs.GetInt("Total_Cash")>=60)
 				{
 					NewSoundController.Static.Play_itemBuy();
 					IsCandy2Buy=true;

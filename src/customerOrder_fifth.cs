@@ -90,7 +90,7 @@ public class customerOrder_fifth : MonoBehaviour {
 		{
 			item_order_no(0);
 		}
-		else if(!PlayerPrefsX.GetBool("IsTutorial") && Tutorial_fifth.TutorialValue == 10   ||   Tutorial_fifth.TutorialValue == 11)
+		else if(!PlayerPrefsX.GetBool("IsTutorial") && (Tutorial_fifth.TutorialValue == 10   ||   Tutorial_fifth.TutorialValue == 11))
 		{
 			item_order_no(10);
 		}

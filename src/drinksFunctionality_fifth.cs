@@ -151,6 +151,8 @@ public class drinksFunctionality_fifth : MonoBehaviour
             return;
         if (isDrinkReady)
         {
+            // Each tap starts unserved; a drink sent earlier but not delivered may be tapped again.
+            IsAnimate = true;
             if (customer_generator_fifth.CustomerList != null)
             {
             // Checks customers in list order and stops at the first match, so a drink goes to the
@@ -265,7 +267,7 @@ public class drinksFunctionality_fifth : MonoBehaviour
                 NewSoundController.Static.Play_invalidItemTouch();
             }
             ////If only Tea is dragged and customer doesnot have tea
-            if (IsAnimate)
+            if (IsAnimate && customer_generator_fifth.CustomerList != null)
             {
                 GetComponent<Animation>().Play("button2");
                 NewSoundController.Static.Play_invalidItemTouch();
@@ -374,6 +376,9 @@ public class drinksFunctionality_fifth : MonoBehaviour
                     OnCollideCheck();
                 }
             }
+            // Its order was already served by another drink, so this one goes back to its place.
+            if (baked == null)
+                OnCollideCheck();
         }
         else if (coll.gameObject.tag == "dustBin" && baked == null)
         {

@@ -148,10 +148,10 @@ public class fruitSaladFunctionality_fifth : MonoBehaviour {
         CustomerPosition = Goal.transform.position;
         LeanTween.move(gameObject, CustomerPosition, Movingtime).setEase(LeanTweenType.animationCurve).setOnComplete(() =>
         {
-            // Assumes the order icon sits two levels below the customer object.
-            currentCustomer = Goal.transform.parent.transform.parent.gameObject;
             if (Goal != null)
             {
+                // Assumes the order icon sits two levels below the customer object.
+                currentCustomer = Goal.transform.parent.transform.parent.gameObject;
                 AfterCollide(Goal);
             }
         });
@@ -351,8 +351,8 @@ public class fruitSaladFunctionality_fifth : MonoBehaviour {
             NewSoundController.Static.Play_invalidItemTouch();
         }
 			   // Reached when no order matched, since a match returns early and also clears
-			   // IsAnimate.
-			   if (IsAnimate)
+			   // IsAnimate; without a customer list the else branch already played it.
+			   if (IsAnimate && customer_generator_fifth.CustomerList != null)
         {
             GetComponent<Animation>().Play("button2");
             NewSoundController.Static.Play_invalidItemTouch();

@@ -55,12 +55,12 @@ public class OtherKitchenTests
 	}
 
 	[Fact]
-	public void DessertShopRefusesABalanceOfExactly89AndKeepsTimeFrozenUnderThePausePrompt()
+	public void DessertShopRefusesABalanceBelow89AndKeepsTimeFrozenUnderThePausePrompt()
 	{
-		using (Game game = Open(() => PlayerPrefs.SetInt("Total_Cash", 89)))
+		using (Game game = Open(() => PlayerPrefs.SetInt("Total_Cash", 88)))
 		{
 			game.Run("click PuddingShop openPuddingPrompt\nclick PuddingShop buySandwich");
-			Assert.Equal(89, PlayerPrefs.GetInt("Total_Cash"));
+			Assert.Equal(88, PlayerPrefs.GetInt("Total_Cash"));
 			Assert.Equal(0, PlayerPrefs.GetInt("sandwich_quantity"));
 			Assert.True(game[Row + "buy sandwitch/No_coinAnim"].activeSelf);
 

@@ -198,7 +198,7 @@ public class StationTests
 		{
 			PlayerPrefsX.SetBool("isCandy1_Bought_fifth", true);
 			PlayerPrefs.SetInt("isCandy1_count_fifth", 5);
-			PlayerPrefs.SetInt("Total_Cash", 100);
+			PlayerPrefs.SetInt("Total_Cash", 99);
 		}))
 		{
 			string page = "PuddingBuy_inGame/prompt2/Page_";
@@ -207,7 +207,7 @@ public class StationTests
 			Assert.Equal("5", game[page + "2/buy candy1/Badge/BadgeLabel"].GetComponent<UILabel>().text);
 			game.Run("click InGamePudding buyCandy1");
 			Assert.Equal(15, PlayerPrefs.GetInt("isCandy1_count_fifth"));
-			Assert.Equal(50, PlayerPrefs.GetInt("Total_Cash"));
+			Assert.Equal(49, PlayerPrefs.GetInt("Total_Cash"));
 			Assert.Equal("15", game[page + "2/buy candy1/Badge/BadgeLabel"].GetComponent<UILabel>().text);
 			game.Run("click InGamePudding buyCandy1");
 			Assert.True(game["PuddingBuy_inGame/no coin"].activeSelf);
