@@ -22,7 +22,7 @@ public class customerOrder_fifth : MonoBehaviour {
 
 	private static byte firstTymOrder = 0;
 
-	DataEntry_fifth lO_nI;
+	DataEntry_fifth levelData;
 
 	
 	// Use this for initialization
@@ -32,7 +32,7 @@ public class customerOrder_fifth : MonoBehaviour {
 		// up later by name and must exist as children.
 		transform.Find("BaseHealthBar(Clone)").transform.localPosition = new Vector3(-0.43f,-0.82f,0);
 
-		lO_nI = GameObject.Find ("levelLoader").GetComponent<DataEntry_fifth>();
+		levelData = GameObject.Find ("levelLoader").GetComponent<DataEntry_fifth>();
 
 		findOrderItemsNo();
 		
@@ -44,7 +44,7 @@ public class customerOrder_fifth : MonoBehaviour {
 	{
 		// With an empty queue the count stays 0, so generateOrder_mode1 still runs once and the
 		// customer gets exactly one item.
-		if(lO_nI.custOrderNO.Count > 0)
+		if(levelData.custOrderNO.Count > 0)
 		{
 			
 			if(!PlayerPrefsX.GetBool("IsTutorial"))
@@ -55,10 +55,10 @@ public class customerOrder_fifth : MonoBehaviour {
 			}
 			else if(PlayerPrefsX.GetBool("IsTutorial"))
 			{
-				customerOrderItemCount = lO_nI.custOrderNO[0];
+				customerOrderItemCount = levelData.custOrderNO[0];
 			}
 			
-			lO_nI.custOrderNO.RemoveAt(0);
+			levelData.custOrderNO.RemoveAt(0);
 		}
 		
 	}
@@ -72,12 +72,12 @@ public class customerOrder_fifth : MonoBehaviour {
 	{
 		
 		int t=0;
-		if(lO_nI.itemsArray.Count > 0)
+		if(levelData.itemsArray.Count > 0)
 		{
 			// Each call takes one index off the shared items queue, even on the fixed tutorial
 			// branches, so item indices are used up one per slot.
-			t= lO_nI.itemsArray[0];
-			lO_nI.itemsArray.RemoveAt(0);
+			t= levelData.itemsArray[0];
+			levelData.itemsArray.RemoveAt(0);
 		}
 		else
 		{
@@ -112,38 +112,38 @@ public class customerOrder_fifth : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Fills the first empty slot of three; i indexes lO_nI.all_Item and must be in range. The copy
-	/// keeps the prefab's name, so later lookups by name see no "(Clone)" suffix.
+	/// Fills the first empty slot of three; i indexes levelData.all_Item and must be in range. The
+	/// copy keeps the prefab's name, so later lookups by name see no "(Clone)" suffix.
 	/// </summary>
 	void item_order_no(int i)
 	{
 		if(orderItem1 == null)
 		{
-			orderItem1 = Instantiate(lO_nI.all_Item[i]) as GameObject;
+			orderItem1 = Instantiate(levelData.all_Item[i]) as GameObject;
 			orderItem1.transform.position = transform.FindChild("order1").gameObject.transform.position;
 			orderItem1.transform.parent = transform;
-			orderItem1.name  = lO_nI.all_Item[i].name;
+			orderItem1.name  = levelData.all_Item[i].name;
 			// Sorting order 2 draws the icon above the order bubble background.
 			orderItem1.GetComponent<SpriteRenderer>().sortingOrder=2;
 		}
 		else if(orderItem1 != null && orderItem2 == null)
 		{
-			orderItem2 = Instantiate(lO_nI.all_Item[i]) as GameObject;
+			orderItem2 = Instantiate(levelData.all_Item[i]) as GameObject;
 			orderItem2.transform.position = transform.FindChild("order2").gameObject.transform.position;
 			
 			orderItem2.transform.parent = transform;
 			orderItem2.GetComponent<SpriteRenderer>().sortingOrder=2;
-			orderItem2.name  = lO_nI.all_Item[i].name;
+			orderItem2.name  = levelData.all_Item[i].name;
 		}
 		else if(orderItem1 != null && orderItem2 != null && orderItem3 == null)
 		{
 			
-			orderItem3 = Instantiate(lO_nI.all_Item[i]) as GameObject;
+			orderItem3 = Instantiate(levelData.all_Item[i]) as GameObject;
 			orderItem3.transform.position = transform.FindChild("order3").gameObject.transform.position;
 			
 			orderItem3.transform.parent = transform;
 			orderItem3.GetComponent<SpriteRenderer>().sortingOrder=2;
-			orderItem3.name  = lO_nI.all_Item[i].name;
+			orderItem3.name  = levelData.all_Item[i].name;
 		}
 	}
 	
