@@ -50,8 +50,7 @@ public class Daily_Bonus_Controller : MonoBehaviour {
 			NGUITools.SetActive(dailyBonus, false);
 
 		} else {
-			long temp = Convert.ToInt64 (PlayerPrefs.GetString ("CurDate3")); 
-			installationDate = System.DateTime.FromBinary (temp);
+			installationDate = System.DateTime.FromBinary (Convert.ToInt64 (PlayerPrefs.GetString ("CurDate3")));
 			CheckBonus ();
 		
 			}
@@ -64,10 +63,9 @@ public class Daily_Bonus_Controller : MonoBehaviour {
 	private void CheckBonus(){
 		currentDate=System.DateTime.Now.Date;
 		TimeSpan differnce=currentDate.Subtract(installationDate.Date);
-		string tt=differnce.Days.ToString();
 
 		// Missing more than one day restarts the streak at day 1; exactly one day keeps it going.
-		if (Convert.ToInt16(tt) > 1) {   // 1 day
+		if (differnce.Days > 1) {   // 1 day
 			DateNo=1;
 			PlayerPrefs.SetInt("DayNo",DateNo);
 			for(int i=0;i<DayStatus.Length;i++){
@@ -79,7 +77,7 @@ public class Daily_Bonus_Controller : MonoBehaviour {
 				PlayerPrefsX.SetIntArray("DayStatus",DayStatus);
 			}
 		}
-		if (Convert.ToInt16(tt) >= 1) {  // 1 day
+		if (differnce.Days >= 1) {  // 1 day
             NGUITools.SetActive(dailyBonus, true);
 			NewSoundController.Static.Play_popUpin();
 			for(int i=0;i<DayStatus.Length;i++){
@@ -144,8 +142,7 @@ public class Daily_Bonus_Controller : MonoBehaviour {
         NGUITools.SetActive(dailyBonus, false);
 	}
 	private void DailyBonus (GameObject Day){
-		string btnName=Day.name;
-		string[] nameArr=btnName.Split(new string[]{"_"},StringSplitOptions.None);
+		string[] nameArr=Day.name.Split(new string[]{"_"},StringSplitOptions.None);
 		// The button name must contain an underscore followed by the 1-based day number.
 		int Num_str=Convert.ToInt32(nameArr[1]);
 		if(Day.tag=="Deactivate" || Day.tag=="Claimed"){

@@ -19,8 +19,8 @@ public class InGamePudding_fifth : MonoBehaviour {
 		PuddingBuy_inGame = GameObject.Find("PuddingBuy_inGame");
 		Candy1 = GameObject.Find ("candy1_Bowl");
 		Candy2 = GameObject.Find ("candy2_Bowl");
-		NoCoin = GameObject.Find ("no coin") as GameObject;
-		trans = GameObject.Find ("prompt_trans") as GameObject;
+		NoCoin = GameObject.Find ("no coin");
+		trans = GameObject.Find ("prompt_trans");
 		NoCoin.SetActive (false);
 		trans.SetActive (false);
 		// Unlocked candies show their stored count. A count of exactly 1000 hides the badge and

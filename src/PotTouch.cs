@@ -7,7 +7,7 @@ public class PotTouch : MonoBehaviour {
 	public Sprite plate_img;
 	// Use this for initialization
 	void Start () {
-		boilingPot=GameObject.Find("boilingPot") as GameObject;
+		boilingPot=GameObject.Find("boilingPot");
 	}
 	
 	// Update is called once per frame

@@ -22,7 +22,7 @@ public class customer_generator_fifth : MonoBehaviour
 	private GameObject CustomerImg;
 	
 	private bool onetime1=false,onetime2=false,onetime3=false;
-	private static byte once=(byte)1,once2=(byte)1;
+	private static byte once=1,once2=1;
 	private Vector3 initial_postion;
 	private int[] initial_x;
 	
@@ -68,8 +68,8 @@ public class customer_generator_fifth : MonoBehaviour
 		
 		allCustomersDone=false;
 		
-		once=(byte)1;
-		once2=(byte)1;
+		once=1;
+		once2=1;
 		
 		currentNoOfCustomers=0;
 		total_customer_generated=0;

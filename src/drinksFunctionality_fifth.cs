@@ -178,7 +178,7 @@ public class drinksFunctionality_fifth : MonoBehaviour
                     
                     if (gameObject.name == "juice" && currentIndex.transform.GetChild(2).GetChild(4).tag == "order" && currentIndex.transform.GetChild(2).GetChild(4).name == "juice" && currentIndex.transform.GetChild(2).GetChild(4).gameObject.activeSelf)
                     {
-                        WhichCustomer = currentIndex.name.ToString();
+                        WhichCustomer = currentIndex.name;
                         CustomerPosition = currentIndex.transform.GetChild(2).GetChild(4).position;
                         // Juice is drawn 0.2 larger and at sorting order 8 while flying; tea keeps
                         // its size and order.
@@ -196,7 +196,7 @@ public class drinksFunctionality_fifth : MonoBehaviour
                     }
                     else if (gameObject.name == "tea" && currentIndex.transform.GetChild(2).GetChild(4).tag == "order" && currentIndex.transform.GetChild(2).GetChild(4).name == "tea" && currentIndex.transform.GetChild(2).GetChild(4).gameObject.activeSelf)
                     {
-                        WhichCustomer = currentIndex.name.ToString();
+                        WhichCustomer = currentIndex.name;
                         CustomerPosition = currentIndex.transform.GetChild(2).GetChild(4).position;
                         IsAnimate = false;
                         LeanTween.move(gameObject, CustomerPosition, Movingtime).setEase(LeanTweenType.animationCurve);
@@ -209,7 +209,7 @@ public class drinksFunctionality_fifth : MonoBehaviour
                         {
                             if (gameObject.name == "juice" && currentIndex.transform.GetChild(2).GetChild(5).tag == "order" && currentIndex.transform.GetChild(2).GetChild(5).name == "juice" && currentIndex.transform.GetChild(2).GetChild(5).gameObject.activeSelf)
                             {
-                                WhichCustomer = currentIndex.name.ToString();
+                                WhichCustomer = currentIndex.name;
                                 CustomerPosition = currentIndex.transform.GetChild(2).GetChild(5).position;
                                 transform.localScale = new Vector3(initial_scale.x + 0.2f, initial_scale.y + 0.2f, initial_scale.z + 0.2f);
                                 transform.GetComponent<SpriteRenderer>().sortingOrder = 8;
@@ -221,7 +221,7 @@ public class drinksFunctionality_fifth : MonoBehaviour
                             }
                             else if (gameObject.name == "tea" && currentIndex.transform.GetChild(2).GetChild(5).tag == "order" && currentIndex.transform.GetChild(2).GetChild(5).name == "tea" && currentIndex.transform.GetChild(2).GetChild(5).gameObject.activeSelf)
                             {
-                                WhichCustomer = currentIndex.name.ToString();
+                                WhichCustomer = currentIndex.name;
                                 CustomerPosition = currentIndex.transform.GetChild(2).GetChild(5).position;
                                 IsAnimate = false;
                                 LeanTween.move(gameObject, CustomerPosition, Movingtime).setEase(LeanTweenType.animationCurve);
@@ -233,7 +233,7 @@ public class drinksFunctionality_fifth : MonoBehaviour
                                 {
                                     if (gameObject.name == "juice" && currentIndex.transform.GetChild(2).GetChild(6).tag == "order" && currentIndex.transform.GetChild(2).GetChild(6).name == "juice" && currentIndex.transform.GetChild(2).GetChild(6).gameObject.activeSelf)
                                     {
-                                        WhichCustomer = currentIndex.name.ToString();
+                                        WhichCustomer = currentIndex.name;
                                         CustomerPosition = currentIndex.transform.GetChild(2).GetChild(6).position;
                                         transform.localScale = new Vector3(initial_scale.x + 0.2f, initial_scale.y + 0.2f, initial_scale.z + 0.2f);
                                         transform.GetComponent<SpriteRenderer>().sortingOrder = 8;
@@ -245,7 +245,7 @@ public class drinksFunctionality_fifth : MonoBehaviour
                                     }
                                     else if (gameObject.name == "tea" && currentIndex.transform.GetChild(2).GetChild(6).tag == "order" && currentIndex.transform.GetChild(2).GetChild(6).name == "tea" && currentIndex.transform.GetChild(2).GetChild(6).gameObject.activeSelf)
                                     {
-                                        WhichCustomer = currentIndex.name.ToString();
+                                        WhichCustomer = currentIndex.name;
                                         CustomerPosition = currentIndex.transform.GetChild(2).GetChild(6).position;
                                         IsAnimate = false;
                                         LeanTween.move(gameObject, CustomerPosition, Movingtime).setEase(LeanTweenType.animationCurve);

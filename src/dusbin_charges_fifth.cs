@@ -36,7 +36,7 @@ public class dusbin_charges_fifth : MonoBehaviour
     {
         // Earnings as a fraction of the level target: 300 of 600 gives 0.5. A zero target makes
         // the float division give infinity or NaN.
-        barFill_value = (float)onCashClick_fifth.currentCashAmount / (float)DataManager.levelMaximumMoney;
+        barFill_value = (float)onCashClick_fifth.currentCashAmount / DataManager.levelMaximumMoney;
         barFill.GetComponent<UI2DSprite>().fillAmount = barFill_value;
         star_active();
     }

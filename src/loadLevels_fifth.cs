@@ -102,7 +102,7 @@ public class loadLevels_fifth : MonoBehaviour {
 	}
 
 	int levelStars () {
-		float fill = (float)onCashClick_fifth.currentCashAmount / (float)DataManager.levelMaximumMoney;
+		float fill = (float)onCashClick_fifth.currentCashAmount / DataManager.levelMaximumMoney;
 		float[] thresholds;
 		if (level_fifth.selected_level <= 5) {
 			thresholds = new float[]{ 0.5f, 0.7f, 0.9f };

@@ -84,7 +84,7 @@ public class onCashClick_fifth : MonoBehaviour
 					}
 
 
-				switch (gameObject.transform.gameObject.name) {
+				switch (gameObject.name) {
 				case "1":
 						
 						// Convert.ToInt32 throws on non-numeric text, so the GUIText must hold
@@ -184,7 +184,7 @@ public class onCashClick_fifth : MonoBehaviour
 		// Retagging to "empty" stops the timeout path from spawning particles for this coin again.
 		transform.tag = "empty";
 
-				switch (gameObject.transform.gameObject.name) {
+				switch (gameObject.name) {
 				case "1":
 
 						temp2 = System.Convert.ToInt32 (gameObject.GetComponent<GUIText> ().text);
@@ -273,7 +273,7 @@ public class onCashClick_fifth : MonoBehaviour
 	void fillBarFunction(){
 
 
-		barFill_value=((float)currentCashAmount)/((float)DataManager.levelMaximumMoney);
+		barFill_value=((float)currentCashAmount)/DataManager.levelMaximumMoney;
 		initial_BarValue=barFill.GetComponent<UI2DSprite>().fillAmount;
 		StartCoroutine("fillbar_anim");
 
