@@ -206,13 +206,13 @@ public class Store_Manager_fifth : MonoBehaviour {
 		Panel_Upgrades.SetActive (true);
 		total_cash_label.GetComponent<UILabel> ().text = PlayerPrefs.GetInt ("Total_Cash").ToString ();
 		levelstardata_fifth.Level_star_array_fifth = PlayerPrefsX.GetIntArray ("Level_star_array_fifth");
-		int b = 0;
+		int stars = 0;
 		// The total star count sums the first 60 saved entries. For example, 60 levels with 3
 		// stars each would show 180.
-		for (int ss = 0; ss < 60; ss++) {
-			b += levelstardata_fifth.Level_star_array_fifth [ss];
+		for (int i = 0; i < 60; i++) {
+			stars += levelstardata_fifth.Level_star_array_fifth [i];
 		}
-		total_stars.GetComponent<UILabel> ().text = b.ToString();
+		total_stars.GetComponent<UILabel> ().text = stars.ToString();
 
 	}
 
@@ -642,13 +642,9 @@ public class Store_Manager_fifth : MonoBehaviour {
 		if (PlayerPrefs.GetInt(requiredKey) < 4) {
 			if (PlayerPrefs.GetInt ("Total_Cash") >= amount_charges[PlayerPrefs.GetInt(requiredKey)]) {
 				NewSoundController.Static.Play_itemUpgrade ();
-				int totalcash = PlayerPrefs.GetInt ("Total_Cash");
-				totalcash -= amount_charges[PlayerPrefs.GetInt(requiredKey)];
-				PlayerPrefs.SetInt ("Total_Cash", totalcash);
+				PlayerPrefs.SetInt ("Total_Cash", PlayerPrefs.GetInt ("Total_Cash") - amount_charges[PlayerPrefs.GetInt(requiredKey)]);
 				total_cash_label.GetComponent<UILabel> ().text = PlayerPrefs.GetInt ("Total_Cash").ToString ();
-				int i = PlayerPrefs.GetInt(requiredKey);
-				i++;
-				PlayerPrefs.SetInt(requiredKey, i);
+				PlayerPrefs.SetInt(requiredKey, PlayerPrefs.GetInt(requiredKey) + 1);
 
 				if (PlayerPrefs.GetInt(requiredKey) < 4) {
 					requiredPanel.transform.FindChild ("PriceTag/Price").gameObject.GetComponent<UILabel> ().text = amount_charges[PlayerPrefs.GetInt(requiredKey)].ToString ();
@@ -809,13 +805,9 @@ public class Store_Manager_fifth : MonoBehaviour {
 		if (PlayerPrefs.GetInt(requiredKey) < max_limit) {
 			if (PlayerPrefs.GetInt ("Total_Cash") >= amount_charges[PlayerPrefs.GetInt(requiredKey)]) {
 				NewSoundController.Static.Play_itemBuy ();
-				int totalcash = PlayerPrefs.GetInt ("Total_Cash");
-				totalcash -= amount_charges[PlayerPrefs.GetInt(requiredKey)];
-				PlayerPrefs.SetInt ("Total_Cash", totalcash);
+				PlayerPrefs.SetInt ("Total_Cash", PlayerPrefs.GetInt ("Total_Cash") - amount_charges[PlayerPrefs.GetInt(requiredKey)]);
 				total_cash_label.GetComponent<UILabel> ().text = PlayerPrefs.GetInt ("Total_Cash").ToString ();
-				int i = PlayerPrefs.GetInt(requiredKey);
-				i++;
-				PlayerPrefs.SetInt(requiredKey, i);
+				PlayerPrefs.SetInt(requiredKey, PlayerPrefs.GetInt(requiredKey) + 1);
 				if (PlayerPrefs.GetInt(requiredKey) < max_limit) {
 					requiredPanel.transform.FindChild ("PriceTag/Price").gameObject.GetComponent<UILabel> ().text = amount_charges[PlayerPrefs.GetInt(requiredKey)].ToString ();
 				}
@@ -840,24 +832,16 @@ public class Store_Manager_fifth : MonoBehaviour {
 	{
 		if (PlayerPrefs.GetInt ("Total_Cash") >= rs1_buyCharges && PlayerPrefsX.GetBool ("isCandy1_Bought_fifth")) {
 			NewSoundController.Static.Play_itemBuy ();
-			int totalcash = PlayerPrefs.GetInt ("Total_Cash");
-			totalcash -= rs1_buyCharges;
-			PlayerPrefs.SetInt ("Total_Cash", totalcash);
+			PlayerPrefs.SetInt ("Total_Cash", PlayerPrefs.GetInt ("Total_Cash") - rs1_buyCharges);
 			total_cash_label.GetComponent<UILabel> ().text = PlayerPrefs.GetInt ("Total_Cash").ToString ();
-			int i = PlayerPrefs.GetInt ("isCandy1_count_fifth");
-			i += 10;
-			PlayerPrefs.SetInt ("isCandy1_count_fifth", i);
+			PlayerPrefs.SetInt ("isCandy1_count_fifth", PlayerPrefs.GetInt ("isCandy1_count_fifth") + 10);
 			PlayerPrefsX.SetBool ("isCandy1_Bought_fifth", true);
 			Panel_items.transform.FindChild ("Scroll View/Container/Page_2/buy rs1/Badge/BadgeLabel").gameObject.GetComponent<UILabel> ().text = PlayerPrefs.GetInt ("isCandy1_count_fifth").ToString ();
 		} else if (PlayerPrefs.GetInt ("Total_Cash") >= 800 && !PlayerPrefsX.GetBool ("isCandy1_Bought_fifth")) {
 			NewSoundController.Static.Play_itemBuy ();
-			int totalcash = PlayerPrefs.GetInt ("Total_Cash");
-			totalcash -= 800;
-			PlayerPrefs.SetInt ("Total_Cash", totalcash);
+			PlayerPrefs.SetInt ("Total_Cash", PlayerPrefs.GetInt ("Total_Cash") - 800);
 			total_cash_label.GetComponent<UILabel> ().text = PlayerPrefs.GetInt ("Total_Cash").ToString ();
-			int i = PlayerPrefs.GetInt ("isCandy1_count_fifth");
-			i += 10;
-			PlayerPrefs.SetInt ("isCandy1_count_fifth", i);
+			PlayerPrefs.SetInt ("isCandy1_count_fifth", PlayerPrefs.GetInt ("isCandy1_count_fifth") + 10);
 			PlayerPrefsX.SetBool ("isCandy1_Bought_fifth", true);
 			Panel_items.transform.FindChild ("Scroll View/Container/Page_2/buy rs1/PriceTag/Price").gameObject.GetComponent<UILabel> ().text = rs1_buyCharges.ToString ();
 			Panel_items.transform.FindChild ("Scroll View/Container/Page_2/buy rs1/Badge/BadgeLabel").gameObject.GetComponent<UILabel> ().text = PlayerPrefs.GetInt ("isCandy1_count_fifth").ToString ();
@@ -870,24 +854,16 @@ public class Store_Manager_fifth : MonoBehaviour {
 		// The first purchase costs 2500, and later ones cost rs2_buyCharges (60).
 		if (PlayerPrefs.GetInt ("Total_Cash") >= rs2_buyCharges && PlayerPrefsX.GetBool ("isCandy2_Bought_fifth")) {
 			NewSoundController.Static.Play_itemBuy ();
-			int totalcash = PlayerPrefs.GetInt ("Total_Cash");
-			totalcash -= rs2_buyCharges;
-			PlayerPrefs.SetInt ("Total_Cash", totalcash);
+			PlayerPrefs.SetInt ("Total_Cash", PlayerPrefs.GetInt ("Total_Cash") - rs2_buyCharges);
 			total_cash_label.GetComponent<UILabel> ().text = PlayerPrefs.GetInt ("Total_Cash").ToString ();
-			int i = PlayerPrefs.GetInt ("isCandy2_count_fifth");
-			i += 10;
-			PlayerPrefs.SetInt ("isCandy2_count_fifth", i);
+			PlayerPrefs.SetInt ("isCandy2_count_fifth", PlayerPrefs.GetInt ("isCandy2_count_fifth") + 10);
 			PlayerPrefsX.SetBool ("isCandy2_Bought_fifth", true);
 			Panel_items.transform.FindChild ("Scroll View/Container/Page_2/buy rs2/Badge/BadgeLabel").gameObject.GetComponent<UILabel> ().text = PlayerPrefs.GetInt ("isCandy2_count_fifth").ToString ();
 		} else if (PlayerPrefs.GetInt ("Total_Cash") >= 2500 && !PlayerPrefsX.GetBool ("isCandy2_Bought_fifth")) {
 			NewSoundController.Static.Play_itemBuy ();
-			int totalcash = PlayerPrefs.GetInt ("Total_Cash");
-			totalcash -= 2500;
-			PlayerPrefs.SetInt ("Total_Cash", totalcash);
+			PlayerPrefs.SetInt ("Total_Cash", PlayerPrefs.GetInt ("Total_Cash") - 2500);
 			total_cash_label.GetComponent<UILabel> ().text = PlayerPrefs.GetInt ("Total_Cash").ToString ();
-			int i = PlayerPrefs.GetInt ("isCandy2_count_fifth");
-			i += 10;
-			PlayerPrefs.SetInt ("isCandy2_count_fifth", i);
+			PlayerPrefs.SetInt ("isCandy2_count_fifth", PlayerPrefs.GetInt ("isCandy2_count_fifth") + 10);
 			PlayerPrefsX.SetBool ("isCandy2_Bought_fifth", true);
 			Panel_items.transform.FindChild ("Scroll View/Container/Page_2/buy rs2/PriceTag/Price").gameObject.GetComponent<UILabel> ().text = rs2_buyCharges.ToString ();
 			Panel_items.transform.FindChild ("Scroll View/Container/Page_2/buy rs2/Badge/BadgeLabel").gameObject.GetComponent<UILabel> ().text = PlayerPrefs.GetInt ("isCandy2_count_fifth").ToString ();
@@ -926,9 +902,7 @@ public class Store_Manager_fifth : MonoBehaviour {
 	{
 		if (PlayerPrefs.GetInt ("Total_Cash") >= amountcharges) {
 			NewSoundController.Static.Play_itemBuy ();
-			int totalcash = PlayerPrefs.GetInt ("Total_Cash");
-			totalcash -= amountcharges;
-			PlayerPrefs.SetInt ("Total_Cash", totalcash);
+			PlayerPrefs.SetInt ("Total_Cash", PlayerPrefs.GetInt ("Total_Cash") - amountcharges);
 			total_cash_label.GetComponent<UILabel> ().text = PlayerPrefs.GetInt ("Total_Cash").ToString ();
 			PlayerPrefsX.SetBool (requiredKey, true);
 			requiredPanel.transform.FindChild ("PriceTag").gameObject.SetActive (false);
@@ -1064,20 +1038,19 @@ public class Store_Manager_fifth : MonoBehaviour {
 	{
 		NewSoundController.Static.Play_btnclick ();
 
-		string str = Page.name;
-		string[] testStr =str.Split(new string[] { "_" }, System.StringSplitOptions.None);
+		string[] nameParts =Page.name.Split(new string[] { "_" }, System.StringSplitOptions.None);
 
-		int tmpPage=System.Convert.ToInt32(testStr[1]);
+		int page=System.Convert.ToInt32(nameParts[1]);
 
 		// The pressed dot is lit immediately, and the dots for the other pages among 1 to 4 are
 		// cleared.
 		Page.transform.GetChild (0).gameObject.SetActive (true);
 		for (int i=1; i<5; i++) {
-			if (i != tmpPage) {
+			if (i != page) {
 				Panel_Upgrades.transform.Find ("Dots/Dot_" + i.ToString ()).GetChild (0).gameObject.SetActive (false);
 			}
 		}
-		switch (tmpPage) {
+		switch (page) {
 		case 1:
 			// Position and clipOffset are tweened together, with their sum held near 25 (for
 			// example -101 + 126 and -750 + 785 = 35). The visible content therefore stays in
@@ -1130,18 +1103,17 @@ public class Store_Manager_fifth : MonoBehaviour {
 	{
 		NewSoundController.Static.Play_btnclick ();
 
-		string str = Pag.name;
-		string[] testStr =str.Split(new string[] { "_" }, System.StringSplitOptions.None);
+		string[] nameParts =Pag.name.Split(new string[] { "_" }, System.StringSplitOptions.None);
 
-		int tmpPag=System.Convert.ToInt32(testStr[1]);
+		int page=System.Convert.ToInt32(nameParts[1]);
 
 		Pag.transform.GetChild (0).gameObject.SetActive (true);
 		for (int i=1; i<3; i++) {
-			if (i != tmpPag) {
+			if (i != page) {
 				Panel_items.transform.Find ("Dots/Dot_" + i.ToString ()).GetChild (0).gameObject.SetActive (false);
 			}
 		}
-		switch (tmpPag) {
+		switch (page) {
 		case 1:
 			LeanTween.moveLocalX (Panel_items.transform.Find ("Scroll View").gameObject, -115, 0.05f).setEase (LeanTweenType.easeInQuad).setOnComplete (() => {
 				Panel_items.transform.Find ("Scroll View").localPosition = new Vector3 (-115, 0, 0);
