@@ -144,7 +144,7 @@ public class Daily_Bonus_Controller : MonoBehaviour {
 	private void DailyBonus (GameObject Day){
 		string[] nameArr=Day.name.Split(new string[]{"_"},StringSplitOptions.None);
 		// The button name must contain an underscore followed by the 1-based day number.
-		int Num_str=Convert.ToInt32(nameArr[1]);
+		int dayNumber=Convert.ToInt32(nameArr[1]);
 		if(Day.tag=="Deactivate" || Day.tag=="Claimed"){
 			return;
 		}else if(Day.tag=="Claim"){
@@ -173,15 +173,15 @@ public class Daily_Bonus_Controller : MonoBehaviour {
 				bonusCoin = 500;
 				break;
 			}
-			DayStatus[Num_str-1]=2;
+			DayStatus[dayNumber-1]=2;
 			PlayerPrefsX.SetIntArray("DayStatus",DayStatus);
 			Day.transform.GetChild(0).GetComponent<UILabel> ().text = "Claimed";
 			Day.tag="Claimed";
 			Clicked_Bonus_Button_Ok();
-			LeanTween.move(dailyBonus.transform.FindChild("prompt/Page_1/InApp"+Num_str.ToString()+"/Animicon").gameObject,homeCoinLbl.transform.position,0.2f).setEase(LeanTweenType.easeOutQuad).setOnComplete(() => {
+			LeanTween.move(dailyBonus.transform.FindChild("prompt/Page_1/InApp"+dayNumber.ToString()+"/Animicon").gameObject,homeCoinLbl.transform.position,0.2f).setEase(LeanTweenType.easeOutQuad).setOnComplete(() => {
 				homeCoinLbl.GetComponent<UILabel>().text=PlayerPrefs.GetInt ("Total_Cash").ToString () ;
 				coin.GetComponent<UILabel>().text=PlayerPrefs.GetInt ("Total_Cash").ToString ();
-			dailyBonus.transform.FindChild("prompt/Page_1/InApp"+Num_str.ToString()+"/Animicon").gameObject.SetActive(false);
+			dailyBonus.transform.FindChild("prompt/Page_1/InApp"+dayNumber.ToString()+"/Animicon").gameObject.SetActive(false);
 			});
 		}
 	}

@@ -8,12 +8,12 @@ public class customerSound_fifth : MonoBehaviour {
 	
 	public AudioClip[] custSounds;
 	
-	int temp;
+	int cueStep;
 	bool once;
 	
 	void Start () 
 	{
-		temp = 0;
+		cueStep = 0;
 		once = true;
 	}
 	
@@ -25,28 +25,28 @@ public class customerSound_fifth : MonoBehaviour {
 		{
 			if(transform.FindChild("order").gameObject.activeSelf)
 			{
-				// temp only moves forward 0→1→2→3→4, so each clip plays at most once per customer;
+				// cueStep only moves forward 0→1→2→3→4, so each clip plays at most once per customer;
 				// the start sound needs currentTym to be exactly 100 on some frame.
-				if(transform.GetComponent<customers_fifth>().currentTym == 100 && temp == 0)
+				if(transform.GetComponent<customers_fifth>().currentTym == 100 && cueStep == 0)
 				{
-					temp = 1;
+					cueStep = 1;
 					audio.PlayOneShot(custSounds[0]);
 				}
-				if(transform.GetComponent<customers_fifth>().currentTym <= 60 && temp == 1)
+				if(transform.GetComponent<customers_fifth>().currentTym <= 60 && cueStep == 1)
 				{
-					temp = 2;
+					cueStep = 2;
 					
 					audio.PlayOneShot(custSounds[1]);
 				}
-				if(transform.GetComponent<customers_fifth>().currentTym <= 20 && temp == 2)
+				if(transform.GetComponent<customers_fifth>().currentTym <= 20 && cueStep == 2)
 				{
-					temp = 3;
+					cueStep = 3;
 					
 					audio.PlayOneShot(custSounds[2]);
 				}
-				if(transform.GetComponent<customers_fifth>().currentTym <= 1 && temp == 3)
+				if(transform.GetComponent<customers_fifth>().currentTym <= 1 && cueStep == 3)
 				{
-					temp = 4;
+					cueStep = 4;
 					
 				}
 			}

@@ -43,8 +43,8 @@ public class customers_fifth : MonoBehaviour
 		// The customer number is the part after the first underscore in the name of the first
 		// child of child 1. The name must contain an underscore followed by an integer, or the
 		// conversion throws.
-		string[] temp=this.transform.GetChild(1).GetChild(0).name.Split('_');
-		CustomerNo=Convert.ToInt32(temp[1]);
+		string[] nameParts=this.transform.GetChild(1).GetChild(0).name.Split('_');
+		CustomerNo=Convert.ToInt32(nameParts[1]);
 		customerWaitingTime = 3f;
 				 
 		currentTym = 100;

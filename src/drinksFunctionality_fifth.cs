@@ -157,15 +157,15 @@ public class drinksFunctionality_fifth : MonoBehaviour
             {
             // Checks customers in list order and stops at the first match, so a drink goes to the
             // earliest listed customer who ordered it.
-            foreach (GameObject currentIndex in customer_generator_fifth.CustomerList)
+            foreach (GameObject customerChk in customer_generator_fifth.CustomerList)
             {
                 // A name other than the three listed leaves ServingCustomer from an earlier
                 // iteration or call, or null on the first.
-                if (currentIndex.name == "customer_1")
+                if (customerChk.name == "customer_1")
                     ServingCustomer = customer_generator_fifth.customer1;
-                else if (currentIndex.name == "customer_2")
+                else if (customerChk.name == "customer_2")
                     ServingCustomer = customer_generator_fifth.customer2;
-                else if (currentIndex.name == "customer_3")
+                else if (customerChk.name == "customer_3")
                     ServingCustomer = customer_generator_fifth.customer3;
 
                 #region 5th Item List
@@ -173,13 +173,13 @@ public class drinksFunctionality_fifth : MonoBehaviour
                 // five children, patience of at least 1, and a serving customer not tagged
                 // "customerDone". Order slots are children 4, 5 and 6, each only tried if the one
                 // before does not match.
-                if (currentIndex.transform.GetChild(2) != null && ServingCustomer.tag != "customerDone" && currentIndex.GetComponent<customers_fifth>().currentTym >= 1f && currentIndex.transform.GetChild(2).gameObject.activeSelf && currentIndex.transform.GetChild(2).childCount >= 5)
+                if (customerChk.transform.GetChild(2) != null && ServingCustomer.tag != "customerDone" && customerChk.GetComponent<customers_fifth>().currentTym >= 1f && customerChk.transform.GetChild(2).gameObject.activeSelf && customerChk.transform.GetChild(2).childCount >= 5)
                 {
                     
-                    if (gameObject.name == "juice" && currentIndex.transform.GetChild(2).GetChild(4).tag == "order" && currentIndex.transform.GetChild(2).GetChild(4).name == "juice" && currentIndex.transform.GetChild(2).GetChild(4).gameObject.activeSelf)
+                    if (gameObject.name == "juice" && customerChk.transform.GetChild(2).GetChild(4).tag == "order" && customerChk.transform.GetChild(2).GetChild(4).name == "juice" && customerChk.transform.GetChild(2).GetChild(4).gameObject.activeSelf)
                     {
-                        WhichCustomer = currentIndex.name;
-                        CustomerPosition = currentIndex.transform.GetChild(2).GetChild(4).position;
+                        WhichCustomer = customerChk.name;
+                        CustomerPosition = customerChk.transform.GetChild(2).GetChild(4).position;
                         // Juice is drawn 0.2 larger and at sorting order 8 while flying; tea keeps
                         // its size and order.
                         transform.localScale = new Vector3(initial_scale.x + 0.2f, initial_scale.y + 0.2f, initial_scale.z + 0.2f);
@@ -194,10 +194,10 @@ public class drinksFunctionality_fifth : MonoBehaviour
                         LeanTween.move(gameObject, CustomerPosition, Movingtime).setEase(LeanTweenType.animationCurve);
                         break;
                     }
-                    else if (gameObject.name == "tea" && currentIndex.transform.GetChild(2).GetChild(4).tag == "order" && currentIndex.transform.GetChild(2).GetChild(4).name == "tea" && currentIndex.transform.GetChild(2).GetChild(4).gameObject.activeSelf)
+                    else if (gameObject.name == "tea" && customerChk.transform.GetChild(2).GetChild(4).tag == "order" && customerChk.transform.GetChild(2).GetChild(4).name == "tea" && customerChk.transform.GetChild(2).GetChild(4).gameObject.activeSelf)
                     {
-                        WhichCustomer = currentIndex.name;
-                        CustomerPosition = currentIndex.transform.GetChild(2).GetChild(4).position;
+                        WhichCustomer = customerChk.name;
+                        CustomerPosition = customerChk.transform.GetChild(2).GetChild(4).position;
                         IsAnimate = false;
                         LeanTween.move(gameObject, CustomerPosition, Movingtime).setEase(LeanTweenType.animationCurve);
                         break;
@@ -205,12 +205,12 @@ public class drinksFunctionality_fifth : MonoBehaviour
                     else
                     {
                         #region very important
-                        if (currentIndex.transform.GetChild(2).childCount >= 6)
+                        if (customerChk.transform.GetChild(2).childCount >= 6)
                         {
-                            if (gameObject.name == "juice" && currentIndex.transform.GetChild(2).GetChild(5).tag == "order" && currentIndex.transform.GetChild(2).GetChild(5).name == "juice" && currentIndex.transform.GetChild(2).GetChild(5).gameObject.activeSelf)
+                            if (gameObject.name == "juice" && customerChk.transform.GetChild(2).GetChild(5).tag == "order" && customerChk.transform.GetChild(2).GetChild(5).name == "juice" && customerChk.transform.GetChild(2).GetChild(5).gameObject.activeSelf)
                             {
-                                WhichCustomer = currentIndex.name;
-                                CustomerPosition = currentIndex.transform.GetChild(2).GetChild(5).position;
+                                WhichCustomer = customerChk.name;
+                                CustomerPosition = customerChk.transform.GetChild(2).GetChild(5).position;
                                 transform.localScale = new Vector3(initial_scale.x + 0.2f, initial_scale.y + 0.2f, initial_scale.z + 0.2f);
                                 transform.GetComponent<SpriteRenderer>().sortingOrder = 8;
                                 if (Tutorial_fifth.TutorialValue == 11 && !PlayerPrefsX.GetBool("IsTutorial"))
@@ -219,22 +219,22 @@ public class drinksFunctionality_fifth : MonoBehaviour
                                 LeanTween.move(gameObject, CustomerPosition, Movingtime).setEase(LeanTweenType.animationCurve);
                                 break;
                             }
-                            else if (gameObject.name == "tea" && currentIndex.transform.GetChild(2).GetChild(5).tag == "order" && currentIndex.transform.GetChild(2).GetChild(5).name == "tea" && currentIndex.transform.GetChild(2).GetChild(5).gameObject.activeSelf)
+                            else if (gameObject.name == "tea" && customerChk.transform.GetChild(2).GetChild(5).tag == "order" && customerChk.transform.GetChild(2).GetChild(5).name == "tea" && customerChk.transform.GetChild(2).GetChild(5).gameObject.activeSelf)
                             {
-                                WhichCustomer = currentIndex.name;
-                                CustomerPosition = currentIndex.transform.GetChild(2).GetChild(5).position;
+                                WhichCustomer = customerChk.name;
+                                CustomerPosition = customerChk.transform.GetChild(2).GetChild(5).position;
                                 IsAnimate = false;
                                 LeanTween.move(gameObject, CustomerPosition, Movingtime).setEase(LeanTweenType.animationCurve);
                                 break;
                             }
                             else
                             {
-                                if (currentIndex.transform.GetChild(2).childCount >= 7)
+                                if (customerChk.transform.GetChild(2).childCount >= 7)
                                 {
-                                    if (gameObject.name == "juice" && currentIndex.transform.GetChild(2).GetChild(6).tag == "order" && currentIndex.transform.GetChild(2).GetChild(6).name == "juice" && currentIndex.transform.GetChild(2).GetChild(6).gameObject.activeSelf)
+                                    if (gameObject.name == "juice" && customerChk.transform.GetChild(2).GetChild(6).tag == "order" && customerChk.transform.GetChild(2).GetChild(6).name == "juice" && customerChk.transform.GetChild(2).GetChild(6).gameObject.activeSelf)
                                     {
-                                        WhichCustomer = currentIndex.name;
-                                        CustomerPosition = currentIndex.transform.GetChild(2).GetChild(6).position;
+                                        WhichCustomer = customerChk.name;
+                                        CustomerPosition = customerChk.transform.GetChild(2).GetChild(6).position;
                                         transform.localScale = new Vector3(initial_scale.x + 0.2f, initial_scale.y + 0.2f, initial_scale.z + 0.2f);
                                         transform.GetComponent<SpriteRenderer>().sortingOrder = 8;
                                         if (Tutorial_fifth.TutorialValue == 11 && !PlayerPrefsX.GetBool("IsTutorial"))
@@ -243,10 +243,10 @@ public class drinksFunctionality_fifth : MonoBehaviour
                                         LeanTween.move(gameObject, CustomerPosition, Movingtime).setEase(LeanTweenType.animationCurve);
                                         break;
                                     }
-                                    else if (gameObject.name == "tea" && currentIndex.transform.GetChild(2).GetChild(6).tag == "order" && currentIndex.transform.GetChild(2).GetChild(6).name == "tea" && currentIndex.transform.GetChild(2).GetChild(6).gameObject.activeSelf)
+                                    else if (gameObject.name == "tea" && customerChk.transform.GetChild(2).GetChild(6).tag == "order" && customerChk.transform.GetChild(2).GetChild(6).name == "tea" && customerChk.transform.GetChild(2).GetChild(6).gameObject.activeSelf)
                                     {
-                                        WhichCustomer = currentIndex.name;
-                                        CustomerPosition = currentIndex.transform.GetChild(2).GetChild(6).position;
+                                        WhichCustomer = customerChk.name;
+                                        CustomerPosition = customerChk.transform.GetChild(2).GetChild(6).position;
                                         IsAnimate = false;
                                         LeanTween.move(gameObject, CustomerPosition, Movingtime).setEase(LeanTweenType.animationCurve);
                                         break;
@@ -339,10 +339,10 @@ public class drinksFunctionality_fifth : MonoBehaviour
                 else if (baked.tag == "dustBin")
                 {
                     baked.gameObject.GetComponent<SpriteRenderer>().sprite = closeDustbin;
-                    GameObject gra = baked.gameObject.transform.Find("dustbinCharges").gameObject.transform.Find("charge").gameObject;
+                    GameObject charge = baked.gameObject.transform.Find("dustbinCharges").gameObject.transform.Find("charge").gameObject;
                     // The bin fee is written as text here and read back as a number by
                     // dusbin_charges_fifth, so it must stay a plain integer string.
-                    gra.GetComponent<GUIText>().text = "5";
+                    charge.GetComponent<GUIText>().text = "5";
                     isReturnBack = false;
                     // Shared flag; the dustbin script consumes it on its next Update to play the
                     // sound and add the fee.

@@ -8,7 +8,7 @@ public class mainfood_making_fifth : MonoBehaviour {
 	public Sprite burnImg,readyImg,openDustbin,closeDustbin,plate_img;
 	GameObject boilingPot,pot1,pot2,pot3;
 	public int FoodIndex;
-	private bool plateEmptyCount;
+	private bool plateFound;
 	
 	void Start () {
 		isBurn=false;
@@ -199,7 +199,7 @@ public class mainfood_making_fifth : MonoBehaviour {
 	}
 	
 	public void chkEmptyPlate(){
-		plateEmptyCount=false;
+		plateFound=false;
 		// Plates are tried in fixed order 1 to 6, so the dish goes to the lowest-numbered empty
 		// plate; null slots are skipped.
 		GameObject[] _allPlates={generate_Plates_fifth.Plate_1,generate_Plates_fifth.Plate_2,generate_Plates_fifth.Plate_3,generate_Plates_fifth.Plate_4,generate_Plates_fifth.Plate_5,generate_Plates_fifth.Plate_6};
@@ -223,7 +223,7 @@ public class mainfood_making_fifth : MonoBehaviour {
 				// Served food must not go on to burn, so the burn timer is stopped and reset.
 				StopCoroutine("startBreadBurning");
 				burningCounter=0;
-				plateEmptyCount=true;
+				plateFound=true;
 
 				// Only pot1 has its light switched back to red, mirroring Start and the ready
 				// step, which only touch pot1's lights.
@@ -242,7 +242,7 @@ public class mainfood_making_fifth : MonoBehaviour {
 			}
 		}
 		// No empty plate: play the invalid sound and shake the pot; the dish stays ready.
-		if(!plateEmptyCount){
+		if(!plateFound){
 			NewSoundController.Static.Play_invalidItemTouch();
 			if(FoodIndex==1){
 				boilingPot.transform.FindChild("pot1").GetComponent<Animation>().Play("button2");

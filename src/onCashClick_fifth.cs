@@ -14,7 +14,7 @@ public class onCashClick_fifth : MonoBehaviour
 	/// </summary>
 	public static int currentCashAmount = 0;
 	int temp;
-	int temp2;
+	int coinAmount;
 	GameObject total_Cash;
 	public static float final_pos = 0;
 	GameObject dollar1;
@@ -89,15 +89,15 @@ public class onCashClick_fifth : MonoBehaviour
 						
 						// Convert.ToInt32 throws on non-numeric text, so the GUIText must hold
 						// only the payment digits.
-						temp2 = System.Convert.ToInt32 (gameObject.GetComponent<GUIText> ().text);
-						currentCashAmount += temp2;
-						// temp2 must be set before cashIncrease starts, because that coroutine
-						// adds temp2 to the saved total.
+						coinAmount = System.Convert.ToInt32 (gameObject.GetComponent<GUIText> ().text);
+						currentCashAmount += coinAmount;
+						// coinAmount must be set before cashIncrease starts, because that coroutine
+						// adds coinAmount to the saved total.
 						StartCoroutine ("cashIncrease");
 			customer_generator_fifth.customer1.tag = "empty";
 			customer_generator_fifth.CashLabel_1.SetActive (true);
 			customer_generator_fifth.CashLabel_1.transform.localPosition = new Vector3 (0.69f, 0.36f, 0f);
-			customer_generator_fifth.CashLabel_1.GetComponent<GUIText> ().text = "+ " + temp2.ToString ();
+			customer_generator_fifth.CashLabel_1.GetComponent<GUIText> ().text = "+ " + coinAmount.ToString ();
 			// Floats the "+amount" label up 0.18 over 0.8 s, then hides it so the label can be
 			// reused by the next payment in this slot.
 			LeanTween.moveLocalY (customer_generator_fifth.CashLabel_1, customer_generator_fifth.CashLabel_1.transform.localPosition.y + 0.18f, 0.8f).setOnComplete (() => {
@@ -109,13 +109,13 @@ public class onCashClick_fifth : MonoBehaviour
 						break;
 				case "2":
 
-						temp2 = System.Convert.ToInt32 (gameObject.GetComponent<GUIText> ().text);
-						currentCashAmount += temp2;
+						coinAmount = System.Convert.ToInt32 (gameObject.GetComponent<GUIText> ().text);
+						currentCashAmount += coinAmount;
 						StartCoroutine ("cashIncrease");
 			customer_generator_fifth.customer2.tag = "empty";
 			customer_generator_fifth.CashLabel_2.SetActive (true);
 			customer_generator_fifth.CashLabel_2.transform.localPosition = new Vector3 (0.45f, 0.36f, 0f);
-			customer_generator_fifth.CashLabel_2.GetComponent<GUIText> ().text = "+ " + temp2.ToString ();
+			customer_generator_fifth.CashLabel_2.GetComponent<GUIText> ().text = "+ " + coinAmount.ToString ();
 			LeanTween.moveLocalY (customer_generator_fifth.CashLabel_2, customer_generator_fifth.CashLabel_2.transform.localPosition.y + 0.18f, 0.8f).setOnComplete (() => {
 			customer_generator_fifth.CashLabel_2.SetActive (false);
 			});
@@ -123,13 +123,13 @@ public class onCashClick_fifth : MonoBehaviour
 						break;
 				case "3":
 						
-						temp2 = System.Convert.ToInt32 (gameObject.GetComponent<GUIText> ().text);
-						currentCashAmount += temp2;
+						coinAmount = System.Convert.ToInt32 (gameObject.GetComponent<GUIText> ().text);
+						currentCashAmount += coinAmount;
 						StartCoroutine ("cashIncrease");
 			customer_generator_fifth.customer3.tag = "empty";
 			customer_generator_fifth.CashLabel_3.SetActive (true);
 			customer_generator_fifth.CashLabel_3.transform.localPosition = new Vector3 (0.2f, 0.36f, 0f);
-			customer_generator_fifth.CashLabel_3.GetComponent<GUIText> ().text = "+ " + temp2.ToString ();
+			customer_generator_fifth.CashLabel_3.GetComponent<GUIText> ().text = "+ " + coinAmount.ToString ();
 			LeanTween.moveLocalY (customer_generator_fifth.CashLabel_3, customer_generator_fifth.CashLabel_3.transform.localPosition.y + 0.18f, 0.8f).setOnComplete (() => {
 			customer_generator_fifth.CashLabel_3.SetActive (false);
 			});
@@ -138,8 +138,8 @@ public class onCashClick_fifth : MonoBehaviour
 				// Slot 4 frees its customer and disables the collider but shows no floating label.
 				case "4":
 						
-						temp2 = System.Convert.ToInt32 (gameObject.GetComponent<GUIText> ().text);
-						currentCashAmount += temp2;
+						coinAmount = System.Convert.ToInt32 (gameObject.GetComponent<GUIText> ().text);
+						currentCashAmount += coinAmount;
 						StartCoroutine ("cashIncrease");
 			customer_generator_fifth.customer4.tag = "empty";
 			gameObject.GetComponent<BoxCollider> ().enabled = false;
@@ -187,13 +187,13 @@ public class onCashClick_fifth : MonoBehaviour
 				switch (gameObject.name) {
 				case "1":
 
-						temp2 = System.Convert.ToInt32 (gameObject.GetComponent<GUIText> ().text);
-						currentCashAmount += temp2;
+						coinAmount = System.Convert.ToInt32 (gameObject.GetComponent<GUIText> ().text);
+						currentCashAmount += coinAmount;
 						StartCoroutine ("cashIncrease");
 			customer_generator_fifth.customer1.tag = "empty";
 			customer_generator_fifth.CashLabel_1.SetActive (true);
 			customer_generator_fifth.CashLabel_1.transform.localPosition = new Vector3 (0.69f, 0.36f, 0f);
-			customer_generator_fifth.CashLabel_1.GetComponent<GUIText> ().text = "+ " + temp2.ToString ();
+			customer_generator_fifth.CashLabel_1.GetComponent<GUIText> ().text = "+ " + coinAmount.ToString ();
 			LeanTween.moveLocalY (customer_generator_fifth.CashLabel_1, customer_generator_fifth.CashLabel_1.transform.localPosition.y + 0.18f, 0.8f).setOnComplete (() => {
 			customer_generator_fifth.CashLabel_1.SetActive (false);
 			});
@@ -202,13 +202,13 @@ public class onCashClick_fifth : MonoBehaviour
 						break;
 				case "2":
 
-						temp2 = System.Convert.ToInt32 (gameObject.GetComponent<GUIText> ().text);
-						currentCashAmount += temp2;
+						coinAmount = System.Convert.ToInt32 (gameObject.GetComponent<GUIText> ().text);
+						currentCashAmount += coinAmount;
 						StartCoroutine ("cashIncrease");
 			customer_generator_fifth.customer2.tag = "empty";
 			customer_generator_fifth.CashLabel_2.SetActive (true);
 			customer_generator_fifth.CashLabel_2.transform.localPosition = new Vector3 (0.45f, 0.36f, 0f);
-			customer_generator_fifth.CashLabel_2.GetComponent<GUIText> ().text = "+ " + temp2.ToString ();
+			customer_generator_fifth.CashLabel_2.GetComponent<GUIText> ().text = "+ " + coinAmount.ToString ();
 			LeanTween.moveLocalY (customer_generator_fifth.CashLabel_2, customer_generator_fifth.CashLabel_2.transform.localPosition.y + 0.18f, 0.8f).setOnComplete (() => {
 			customer_generator_fifth.CashLabel_2.SetActive (false);
 			});
@@ -216,13 +216,13 @@ public class onCashClick_fifth : MonoBehaviour
 						break;
 				case "3":
 
-						temp2 = System.Convert.ToInt32 (gameObject.GetComponent<GUIText> ().text);
-						currentCashAmount += temp2;
+						coinAmount = System.Convert.ToInt32 (gameObject.GetComponent<GUIText> ().text);
+						currentCashAmount += coinAmount;
 						StartCoroutine ("cashIncrease");
 			customer_generator_fifth.customer3.tag = "empty";
 			customer_generator_fifth.CashLabel_3.SetActive (true);
 			customer_generator_fifth.CashLabel_3.transform.localPosition = new Vector3 (0.2f, 0.36f, 0f);
-			customer_generator_fifth.CashLabel_3.GetComponent<GUIText> ().text = "+ " + temp2.ToString ();
+			customer_generator_fifth.CashLabel_3.GetComponent<GUIText> ().text = "+ " + coinAmount.ToString ();
 			LeanTween.moveLocalY (customer_generator_fifth.CashLabel_3, customer_generator_fifth.CashLabel_3.transform.localPosition.y + 0.18f, 0.8f).setOnComplete (() => {
 			customer_generator_fifth.CashLabel_3.SetActive (false);
 			});
@@ -230,8 +230,8 @@ public class onCashClick_fifth : MonoBehaviour
 						break;
 				case "4":
 
-						temp2 = System.Convert.ToInt32 (gameObject.GetComponent<GUIText> ().text);
-						currentCashAmount += temp2;
+						coinAmount = System.Convert.ToInt32 (gameObject.GetComponent<GUIText> ().text);
+						currentCashAmount += coinAmount;
 						StartCoroutine ("cashIncrease");
 			customer_generator_fifth.customer4.tag = "empty";
 			gameObject.GetComponent<BoxCollider> ().enabled = false;
@@ -247,7 +247,7 @@ public class onCashClick_fifth : MonoBehaviour
 				int currentCash = System.Convert.ToInt32 (current_cash.GetComponent<UILabel> ().text);
 				yield return new WaitForSeconds (0f);
 				// The saved total is re-read from PlayerPrefs before adding, so each coin adds
-				// only its own temp2 to the persisted value rather than a stale copy.
+				// only its own coinAmount to the persisted value rather than a stale copy.
 				DataManager.totalCash = PlayerPrefs.GetInt ("Total_Cash");
 
 
@@ -256,7 +256,7 @@ public class onCashClick_fifth : MonoBehaviour
 
 				DataManager.totalCash = PlayerPrefs.GetInt ("Total_Cash");
 
-				DataManager.totalCash += temp2;
+				DataManager.totalCash += coinAmount;
 				PlayerPrefs.SetInt ("Total_Cash", DataManager.totalCash);
 
 				yield return new WaitForSeconds (0f);
