@@ -18,7 +18,7 @@ public class customers_fifth : MonoBehaviour
 		private float maxTym = 100;
 		public float currentTym = 100;
 	private GameObject tymBar_tut;
-	private float customerWaitingTime, redx = 1;
+	private float customerWaitingTime, barScale = 1;
 		itemPrices_fifth ip;
 
 		public GameObject HealthBar_p;
@@ -74,45 +74,45 @@ public class customers_fifth : MonoBehaviour
 					customer_generator_fifth.customer1.tag="customerDone";
 					this.GetComponent<BoxCollider>().enabled=false;
 					this.transform.FindChild("order").gameObject.SetActive(false);
-					GameObject temp1=this.transform.FindChild("customerPayment").gameObject;
+					GameObject payment=this.transform.FindChild("customerPayment").gameObject;
 					// The payment object is detached before being shown, so it stays active after
 					// its customer's order object is hidden. It is renamed to the slot number.
-					temp1.transform.parent=null;
-					temp1.transform.name="1";
-					temp1.GetComponent<GUIText>().text=totalAmount.ToString();
-					temp1.transform.FindChild("tip").gameObject.GetComponent<GUIText>().text=tipAmount.ToString();
-					temp1.SetActive(true);
+					payment.transform.parent=null;
+					payment.transform.name="1";
+					payment.GetComponent<GUIText>().text=totalAmount.ToString();
+					payment.transform.FindChild("tip").gameObject.GetComponent<GUIText>().text=tipAmount.ToString();
+					payment.SetActive(true);
 
 				}else if(this.transform.name=="customer_2" && customer_generator_fifth.customer2.tag=="empty"){
 					customer_generator_fifth.customer2.tag="customerDone";
 					this.GetComponent<BoxCollider>().enabled=false;
 					this.transform.FindChild("order").gameObject.SetActive(false);
-					GameObject temp2=this.transform.FindChild("customerPayment").gameObject;
-					temp2.transform.parent=null;
-					temp2.GetComponent<GUIText>().text=totalAmount.ToString();
-					temp2.transform.FindChild("tip").gameObject.GetComponent<GUIText>().text=tipAmount.ToString();
-					temp2.transform.name="2";
-					temp2.SetActive(true);
+					GameObject payment=this.transform.FindChild("customerPayment").gameObject;
+					payment.transform.parent=null;
+					payment.GetComponent<GUIText>().text=totalAmount.ToString();
+					payment.transform.FindChild("tip").gameObject.GetComponent<GUIText>().text=tipAmount.ToString();
+					payment.transform.name="2";
+					payment.SetActive(true);
 				}else if(this.transform.name=="customer_3" && customer_generator_fifth.customer3.tag=="empty"){
 					customer_generator_fifth.customer3.tag="customerDone";
 					this.GetComponent<BoxCollider>().enabled=false;
 					this.transform.FindChild("order").gameObject.SetActive(false);
-					GameObject temp3=this.transform.FindChild("customerPayment").gameObject;
-					temp3.transform.parent=null;
-					temp3.transform.name="3";
-					temp3.GetComponent<GUIText>().text=totalAmount.ToString();
-					temp3.transform.FindChild("tip").gameObject.GetComponent<GUIText>().text=tipAmount.ToString();
-					temp3.SetActive(true);
+					GameObject payment=this.transform.FindChild("customerPayment").gameObject;
+					payment.transform.parent=null;
+					payment.transform.name="3";
+					payment.GetComponent<GUIText>().text=totalAmount.ToString();
+					payment.transform.FindChild("tip").gameObject.GetComponent<GUIText>().text=tipAmount.ToString();
+					payment.SetActive(true);
 				}else if(this.transform.name=="customer_4" && customer_generator_fifth.customer4.tag=="empty"){
 					customer_generator_fifth.customer4.tag="customerDone";
 					this.GetComponent<BoxCollider>().enabled=false;
 					this.transform.FindChild("order").gameObject.SetActive(false);
-					GameObject temp4=this.transform.FindChild("customerPayment").gameObject;
-					temp4.transform.parent=null;
-					temp4.transform.name="4";
-					temp4.GetComponent<GUIText>().text=totalAmount.ToString();
-					temp4.transform.FindChild("tip").gameObject.GetComponent<GUIText>().text=tipAmount.ToString();
-					temp4.SetActive(true);
+					GameObject payment=this.transform.FindChild("customerPayment").gameObject;
+					payment.transform.parent=null;
+					payment.transform.name="4";
+					payment.GetComponent<GUIText>().text=totalAmount.ToString();
+					payment.transform.FindChild("tip").gameObject.GetComponent<GUIText>().text=tipAmount.ToString();
+					payment.SetActive(true);
 				}
 			}
 		}
@@ -135,12 +135,12 @@ public class customers_fifth : MonoBehaviour
 				// The bar is redrawn only while patience is left. The scale is the fraction left,
 				// so 40 of 100 gives a y-scale of 0.4 on each of the three bar parts.
 				if (currentTym > 0 && PlayerPrefsX.GetBool ("IsTutorial")) {
-					redx = currentTym / maxTym;
+					barScale = currentTym / maxTym;
 
-					tymBar.GetComponentInChildren<Transform>().GetChild(0).localScale = new Vector3(1, redx, 1);
-					tymBar.GetComponentInChildren<Transform>().GetChild(1).localScale = new Vector3(1, redx, 1);
+					tymBar.GetComponentInChildren<Transform>().GetChild(0).localScale = new Vector3(1, barScale, 1);
+					tymBar.GetComponentInChildren<Transform>().GetChild(1).localScale = new Vector3(1, barScale, 1);
 
-					tymBar.GetComponentInChildren<Transform>().GetChild(2).localScale = new Vector3(1, redx, 1);
+					tymBar.GetComponentInChildren<Transform>().GetChild(2).localScale = new Vector3(1, barScale, 1);
 				} else if (currentTym <= 0 && oneTym == 1) {
 					oneTym = 2;
 
@@ -175,42 +175,42 @@ public class customers_fifth : MonoBehaviour
 								customer_generator_fifth.customer1.tag="customerDone";
 								this.GetComponent<BoxCollider>().enabled=false;
 								this.transform.FindChild("order").gameObject.SetActive(false);
-								GameObject temp1=this.transform.FindChild("customerPayment").gameObject;
-								temp1.transform.parent=null;
-								temp1.transform.name="1";
-								temp1.GetComponent<GUIText>().text=totalAmount.ToString();
-								temp1.transform.FindChild("tip").gameObject.GetComponent<GUIText>().text=tipAmount.ToString();
-								temp1.SetActive(true);
+								GameObject payment=this.transform.FindChild("customerPayment").gameObject;
+								payment.transform.parent=null;
+								payment.transform.name="1";
+								payment.GetComponent<GUIText>().text=totalAmount.ToString();
+								payment.transform.FindChild("tip").gameObject.GetComponent<GUIText>().text=tipAmount.ToString();
+								payment.SetActive(true);
 							}else if(this.transform.name=="customer_2"){
 								customer_generator_fifth.customer2.tag="customerDone";
 								this.GetComponent<BoxCollider>().enabled=false;
 								this.transform.FindChild("order").gameObject.SetActive(false);
-								GameObject temp2=this.transform.FindChild("customerPayment").gameObject;
-								temp2.transform.parent=null;
-								temp2.GetComponent<GUIText>().text=totalAmount.ToString();
-								temp2.transform.FindChild("tip").gameObject.GetComponent<GUIText>().text=tipAmount.ToString();
-								temp2.transform.name="2";
-								temp2.SetActive(true);
+								GameObject payment=this.transform.FindChild("customerPayment").gameObject;
+								payment.transform.parent=null;
+								payment.GetComponent<GUIText>().text=totalAmount.ToString();
+								payment.transform.FindChild("tip").gameObject.GetComponent<GUIText>().text=tipAmount.ToString();
+								payment.transform.name="2";
+								payment.SetActive(true);
 							}else if(this.transform.name=="customer_3"){
 								customer_generator_fifth.customer3.tag="customerDone";
 								this.GetComponent<BoxCollider>().enabled=false;
 								this.transform.FindChild("order").gameObject.SetActive(false);
-								GameObject temp3=this.transform.FindChild("customerPayment").gameObject;
-								temp3.transform.parent=null;
-								temp3.transform.name="3";
-								temp3.GetComponent<GUIText>().text=totalAmount.ToString();
-								temp3.transform.FindChild("tip").gameObject.GetComponent<GUIText>().text=tipAmount.ToString();
-								temp3.SetActive(true);
+								GameObject payment=this.transform.FindChild("customerPayment").gameObject;
+								payment.transform.parent=null;
+								payment.transform.name="3";
+								payment.GetComponent<GUIText>().text=totalAmount.ToString();
+								payment.transform.FindChild("tip").gameObject.GetComponent<GUIText>().text=tipAmount.ToString();
+								payment.SetActive(true);
 							}else if(this.transform.name=="customer_4"){
 								customer_generator_fifth.customer4.tag="customerDone";
 								this.GetComponent<BoxCollider>().enabled=false;
 								this.transform.FindChild("order").gameObject.SetActive(false);
-								GameObject temp4=this.transform.FindChild("customerPayment").gameObject;
-								temp4.transform.parent=null;
-								temp4.transform.name="4";
-								temp4.GetComponent<GUIText>().text=totalAmount.ToString();
-								temp4.transform.FindChild("tip").gameObject.GetComponent<GUIText>().text=tipAmount.ToString();
-								temp4.SetActive(true);
+								GameObject payment=this.transform.FindChild("customerPayment").gameObject;
+								payment.transform.parent=null;
+								payment.transform.name="4";
+								payment.GetComponent<GUIText>().text=totalAmount.ToString();
+								payment.transform.FindChild("tip").gameObject.GetComponent<GUIText>().text=tipAmount.ToString();
+								payment.SetActive(true);
 							}
 
 						}
@@ -268,44 +268,44 @@ public class customers_fifth : MonoBehaviour
 						customer_generator_fifth.customer1.tag="customerDone";
 					this.GetComponent<BoxCollider>().enabled=false;
 					this.transform.FindChild("order").gameObject.SetActive(false);
-						GameObject temp1=this.transform.FindChild("customerPayment").gameObject;
-						temp1.transform.parent=null;
-						temp1.transform.name="1";
-					temp1.GetComponent<GUIText>().text=totalAmount.ToString();
-					temp1.transform.FindChild("tip").gameObject.GetComponent<GUIText>().text=tipAmount.ToString();
-						temp1.SetActive(true);
+						GameObject payment=this.transform.FindChild("customerPayment").gameObject;
+						payment.transform.parent=null;
+						payment.transform.name="1";
+					payment.GetComponent<GUIText>().text=totalAmount.ToString();
+					payment.transform.FindChild("tip").gameObject.GetComponent<GUIText>().text=tipAmount.ToString();
+						payment.SetActive(true);
 
 				}else if(this.transform.name=="customer_2"){
 						customer_generator_fifth.customer2.tag="customerDone";
 					this.GetComponent<BoxCollider>().enabled=false;
 					this.transform.FindChild("order").gameObject.SetActive(false);
-						GameObject temp2=this.transform.FindChild("customerPayment").gameObject;
-						temp2.transform.parent=null;
-						temp2.transform.position=new Vector3(0.18f,0.4f,0);
-						temp2.transform.name="2";
-					temp2.GetComponent<GUIText>().text=totalAmount.ToString();
-					temp2.transform.FindChild("tip").gameObject.GetComponent<GUIText>().text=tipAmount.ToString();
-					temp2.SetActive(true);
+						GameObject payment=this.transform.FindChild("customerPayment").gameObject;
+						payment.transform.parent=null;
+						payment.transform.position=new Vector3(0.18f,0.4f,0);
+						payment.transform.name="2";
+					payment.GetComponent<GUIText>().text=totalAmount.ToString();
+					payment.transform.FindChild("tip").gameObject.GetComponent<GUIText>().text=tipAmount.ToString();
+					payment.SetActive(true);
 				}else if(this.transform.name=="customer_3"){
 						customer_generator_fifth.customer3.tag="customerDone";
 							this.transform.FindChild("order").gameObject.SetActive(false);
 					this.GetComponent<BoxCollider>().enabled=false;
-						GameObject temp3=this.transform.FindChild("customerPayment").gameObject;
-						temp3.transform.parent=null;
-						temp3.transform.name="3";
-					temp3.GetComponent<GUIText>().text=totalAmount.ToString();
-					temp3.transform.FindChild("tip").gameObject.GetComponent<GUIText>().text=tipAmount.ToString();
-					temp3.SetActive(true);
+						GameObject payment=this.transform.FindChild("customerPayment").gameObject;
+						payment.transform.parent=null;
+						payment.transform.name="3";
+					payment.GetComponent<GUIText>().text=totalAmount.ToString();
+					payment.transform.FindChild("tip").gameObject.GetComponent<GUIText>().text=tipAmount.ToString();
+					payment.SetActive(true);
 				}else if(this.transform.name=="customer_4"){
 						customer_generator_fifth.customer4.tag="customerDone";
 							this.transform.FindChild("order").gameObject.SetActive(false);
 					this.GetComponent<BoxCollider>().enabled=false;
-						GameObject temp4=this.transform.FindChild("customerPayment").gameObject;
-						temp4.transform.parent=null;
-						temp4.transform.name="4";
-					temp4.GetComponent<GUIText>().text=totalAmount.ToString();
-					temp4.transform.FindChild("tip").gameObject.GetComponent<GUIText>().text=tipAmount.ToString();
-					temp4.SetActive(true);
+						GameObject payment=this.transform.FindChild("customerPayment").gameObject;
+						payment.transform.parent=null;
+						payment.transform.name="4";
+					payment.GetComponent<GUIText>().text=totalAmount.ToString();
+					payment.transform.FindChild("tip").gameObject.GetComponent<GUIText>().text=tipAmount.ToString();
+					payment.SetActive(true);
 				}
 				
 				}

@@ -29,21 +29,21 @@ public class generateParticles : MonoBehaviour {
 	void generate_p(){
 		
 				if (transform.name == "coffeeFalling") {
-						GameObject tempObject = Instantiate (Resources.Load ("dp"))as GameObject;
-						tempObject.transform.position = new Vector3 (transform.position.x, transform.position.y, 0);
-						tempObject.name = "coffee_particle";
+						GameObject particle = Instantiate (Resources.Load ("dp"))as GameObject;
+						particle.transform.position = new Vector3 (transform.position.x, transform.position.y, 0);
+						particle.name = "coffee_particle";
 		
 				} else if (transform.name == "tea_anim") {
-						GameObject tempObject = Instantiate (Resources.Load ("dp1"))as GameObject;
-						tempObject.transform.position = new Vector3 (transform.position.x, transform.position.y, 0);
-						tempObject.name = "tea_particle";
+						GameObject particle = Instantiate (Resources.Load ("dp1"))as GameObject;
+						particle.transform.position = new Vector3 (transform.position.x, transform.position.y, 0);
+						particle.name = "tea_particle";
 		
 				}
 		
 				else if (transform.name == "beer_anim") {
-						GameObject tempObject = Instantiate (Resources.Load ("dp1"))as GameObject;
-				tempObject.transform.position = new Vector3 (transform.position.x, transform.position.y, 0);
-						tempObject.name = "beer_particle";
+						GameObject particle = Instantiate (Resources.Load ("dp1"))as GameObject;
+				particle.transform.position = new Vector3 (transform.position.x, transform.position.y, 0);
+						particle.name = "beer_particle";
 
 				}
 
