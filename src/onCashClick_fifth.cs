@@ -74,14 +74,12 @@ public class onCashClick_fifth : MonoBehaviour
 			yield break;
 		NewSoundController.Static.Play_coinCollect();
 		
-				if (transform.tag == "cash") {
-						transform.tag = "empty";
-						transform.FindChild ("partical").gameObject.SetActive (true);
-			transform.FindChild ("partical").transform.FindChild ("partical").gameObject.SetActive (true);
-			// Detaching the particle child keeps the effect alive after this coin is destroyed at
-			// the end of the bar animation.
-			transform.FindChild ("partical").gameObject.transform.parent = null;
-					}
+		transform.tag = "empty";
+		transform.FindChild ("partical").gameObject.SetActive (true);
+		transform.FindChild ("partical").transform.FindChild ("partical").gameObject.SetActive (true);
+		// Detaching the particle child keeps the effect alive after this coin is destroyed at
+		// the end of the bar animation.
+		transform.FindChild ("partical").gameObject.transform.parent = null;
 
 
 				switch (gameObject.name) {
